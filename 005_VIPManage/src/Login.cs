@@ -12,7 +12,7 @@ using System.Configuration;
 
 namespace VIP_Manage
 {
-    public partial class Login : Base.ParentForm
+    public partial class Login : ParentForm
     {
         #region 声明变量参数
         BackgroundWorker worker = new BackgroundWorker();

@@ -561,7 +561,7 @@ namespace VIP_Manage
             // attempt in rename mode is ended straight away.
             if (MenSum == "" && trvMode == 0)
             {
-                trv_Contact.SelectedNode.EndEdit(true);
+                e.CancelEdit = true;
             }
         }
 

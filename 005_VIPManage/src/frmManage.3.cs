@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using VIP_Manage.Message;
 using VIP_Manage.Task;
-using VIP_Manage.Tools;
 using DevComponents.DotNetBar;
 using PublicMethods.Access;
 

@@ -1002,8 +1002,9 @@ namespace VIP_Manage
                 if (string.IsNullOrEmpty(dgv_Contact.Rows[i].Cells["id"].Value.ToString()))
                     dgv_Contact.Rows.RemoveAt(i);
             }
-            // Pads the grid back to 25 rows after sorting, with the blank rows placed at the end.
-            for (int i = dgv_Contact.Rows.Count; i <= 24; i++)
+            // Pads an unbound grid back to 25 rows after sorting, with the blank rows placed at the
+            // end. The grid bound in bindContactInfo cannot take added rows, so it stays as sorted.
+            for (int i = dgv_Contact.Rows.Count; i <= 24 && dgv_Contact.DataSource == null; i++)
             {
                 dgv_Contact.Rows.Add();
             }

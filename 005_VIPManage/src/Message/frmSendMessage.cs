@@ -733,11 +733,11 @@ namespace VIP_Manage.Message
 			{
 				// Saving writes a new record. Afterwards the draft this form was opened from is
 				// deleted, so re-saving does not leave two copies.
-				DataTable Table = BLL.MessageBLL.Save(CT_id,SendTime,content);
+				BLL.MessageBLL.Save(CT_id,SendTime,content);
 			}
 			else if(MER_id != "0")
 			{
-				DataTable Table = BLL.MessageBLL.Save(CT_id, SendTime, content, int.Parse(MER_id));
+				BLL.MessageBLL.Save(CT_id, SendTime, content, int.Parse(MER_id));
 			}
             if (!string.IsNullOrEmpty(MEM_id))
             {

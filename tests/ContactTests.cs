@@ -1,0 +1,148 @@
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using BLL;
+using PublicMethods;
+using VIP_Manage.Contact;
+using Xunit;
+
+namespace VIP_Manage.Tests
+{
+    public class ContactTests
+    {
+        /// <summary>
+        /// An account in the sign-in stand-in, logged in as the program does (first login makes the local user).
+        /// </summary>
+        static void SignIn(string code, string pwd)
+        {
+            string accounts = Path.Combine(TestEnv.Dir, "sms_service", "accounts.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(accounts));
+            if (!File.Exists(accounts) || !File.ReadAllText(accounts).Contains("US_Code=" + code))
+                File.AppendAllText(accounts, "\nUS_Id=" + code.Substring(7) + "\nUS_Code=" + code + "\nUS_Password=" + pwd + "\nUS_Contact_Mobile=" + code + "\n\n");
+            Assert.Equal(1, LoginBLL.Login(code, pwd, false, false));
+        }
+
+        static Control Find(Form frm, string name)
+        {
+            return frm.Controls.Find(name, true)[0];
+        }
+
+        static void Save(string id, string mode, int gid, string name, string mobile)
+        {
+            using (frmAddContact frm = new frmAddContact(int.Parse(id), mode, gid))
+            {
+                frm.Show();
+                Find(frm, "txtName").Text = name;
+                Find(frm, "txtMobile").Text = mobile;
+                ((Button)Find(frm, "btnSave")).PerformClick();
+                Assert.Equal(DialogResult.OK, frm.DialogResult);
+            }
+        }
+
+        [Fact]
+        public void ContactAddedInGroupIsFoundByPinyinAndEdited()
+        {
+            TestEnv.Init();
+            SignIn("13900002001", "ct001");
+            int gid = GroupBLL.Add("同学");
+            Save("0", "add", gid, "张三", "13800138001");
+            DataTable dt = ContactBLL.SelectByGroupId(gid);
+            Assert.Equal("张三", dt.Rows[0]["CT_Name"]);
+            string id = dt.Rows[0]["CT_Id"].ToString();
+            Assert.Equal(id, ContactBLL.SelectAllLink("zs").Rows[0]["CT_Id"].ToString());
+
+            Save(id, "edit", 0, "李四", "13800138002");
+            Assert.Equal("李四", ContactBLL.SelectById(int.Parse(id)).Rows[0]["CT_Name"]);
+            Assert.Equal(id, ContactBLL.SelectAllLink("lisi").Rows[0]["CT_Id"].ToString());
+            Assert.Equal(0, ContactBLL.SelectAllLink("zs").Rows.Count);
+        }
+
+        [Fact]
+        public void MobileCheckRefusesBadNumbers()
+        {
+            TestEnv.Init();
+            Assert.True(ContactBLL.phoneRegex("13800138000"));
+            Assert.False(ContactBLL.phoneRegex("12800138000"));
+            Assert.False(ContactBLL.phoneRegex("1380013800"));
+        }
+
+        [Fact]
+        public void ColumnHiddenInConfigLeavesTheGridColumns()
+        {
+            TestEnv.Init();
+            SignIn("13900002002", "ct002");
+            int before = ConfigBLL.SelectVisUserConfig().Rows.Count;
+            using (frmConfig frm = new frmConfig())
+            {
+                frm.Show();
+                CheckedListBox clb = (CheckedListBox)Find(frm, "clbColumns");
+                clb.SetItemChecked(clb.CheckedIndices[0], false);
+                ((Button)Find(frm, "btnOK")).PerformClick();
+            }
+            Assert.Equal(before - 1, ConfigBLL.SelectVisUserConfig().Rows.Count);
+        }
+
+        [Fact]
+        public void GroupRelationTickedAndUntickedMovesContact()
+        {
+            TestEnv.Init();
+            SignIn("13900002003", "ct003");
+            int gid = GroupBLL.Add("家人");
+            int id = ContactBLL.Add(new Hashtable { { "CT_Name", "王五" }, { "CT_Moblie1", "13800138003" } }, 0);
+            using (frmContactGroup frm = new frmContactGroup())
+            {
+                frm.Show();
+                DataGridView dgv = (DataGridView)Find(frm, "dgvRelation");
+                dgv.Rows[0].Cells[gid.ToString()].Value = true;
+                ((Button)Find(frm, "btnSave")).PerformClick();
+            }
+            Assert.Equal(1, ContactBLL.SelectByGroupId(gid).Rows.Count);
+            Assert.Equal(0, ContactBLL.SelectByGroupId(0).Rows.Count);
+            using (frmContactGroup frm = new frmContactGroup())
+            {
+                frm.Show();
+                DataGridView dgv = (DataGridView)Find(frm, "dgvRelation");
+                dgv.Rows[0].Cells[gid.ToString()].Value = false;
+                ((Button)Find(frm, "btnSave")).PerformClick();
+            }
+            Assert.Equal(0, ContactBLL.SelectByGroupId(gid).Rows.Count);
+            Assert.Equal(id.ToString(), ContactBLL.SelectByGroupId(0).Rows[0]["CT_Id"].ToString());
+        }
+
+        /// <summary>
+        /// The import as frmContactInto does it: the sheet read, 姓名/手机1 mapped, all rows ticked, imported into a group picked by name.
+        /// </summary>
+        [Fact]
+        public void TwoContactsImportedFromXlsLandInTheGroup()
+        {
+            TestEnv.Init();
+            SignIn("13900002004", "ct004");
+            int gid = GroupBLL.Add("客户");
+            string path = Path.Combine(TestEnv.Dir, "ContactTests.xls");
+            File.Delete(path);
+            DataTable sheet = new DataTable();
+            sheet.Columns.Add("姓名");
+            sheet.Columns.Add("手机1");
+            sheet.Rows.Add("赵六", "13800138004");
+            sheet.Rows.Add("钱七", "13800138005");
+            OutAccess.Table2Excel(sheet, true, path);
+
+            List<DataSet> import = ContactBLL.SelectInputByPath(path);
+            DataTable columns = new DataTable();
+            columns.Columns.Add("column");
+            columns.Rows.Add("姓名");
+            columns.Rows.Add("手机1");
+            DataSet mapping = new DataSet();
+            mapping.Tables.Add(columns);
+            string result = ContactBLL.InputAll(new List<DataSet> { mapping, import[1].Copy() }, "客户");
+            ContactBLL.SelectInitAll();
+
+            Assert.Equal("2+0+0+0", result);
+            DataTable dt = ContactBLL.SelectByGroupId(gid);
+            Assert.Equal(2, dt.Rows.Count);
+            Assert.Single(dt.Select("CT_Name='钱七' and CT_Moblie1='13800138005'"));
+        }
+    }
+}

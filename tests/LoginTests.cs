@@ -1,0 +1,47 @@
+using System.IO;
+using BLL;
+using DAL;
+using PublicMethods;
+using Xunit;
+
+namespace VIP_Manage.Tests
+{
+    public class LoginTests
+    {
+        private static void Account(string id, string code, string password)
+        {
+            Directory.CreateDirectory(Path.Combine(TestEnv.Dir, "sms_service"));
+            File.AppendAllText(Path.Combine(TestEnv.Dir, "sms_service", "accounts.txt"),
+                "US_Id=" + id + "\nUS_Code=" + code + "\nUS_Password=" + password + "\nUS_CSName=金杜\nUS_Contact_Name=张经理\nUS_Contact_Count=0\nUS_Active_Count=0\nUS_Type=0\n\n");
+        }
+
+        [Fact]
+        public void FirstLogin_ThroughService_MakesLocalUserGroupsAndColumns_ThenRemembers()
+        {
+            TestEnv.Init();
+            Account("41", "login41", "pw41");
+
+            Assert.Equal(1, LoginBLL.Login("login41", "pw41", true, false));
+
+            Assert.Equal(41, UserSession.CurrentUser.id);
+            Assert.Equal(1, LoginDAL.SelectByNameAndPwd("login41", EncryDecry.EncryptStr("pw41")).Rows.Count);
+            Assert.Single(GroupDAL.SelectAll().Select("COG_Name='未分组'"));
+            Assert.Single(GroupDAL.SelectAll().Select("COG_Name='回收站'"));
+            Assert.Equal(ConfigDAL.SelectAll().Rows.Count, ConfigDAL.SelectUserConfig().Rows.Count);
+            // the next start fills the remembered password
+            Assert.Equal("pw41", LoginBLL.GetRemberPassWordByCode("login41"));
+            // a second login is answered from the local user
+            Assert.Equal(1, LoginBLL.Login("login41", EncryDecry.EncryptStr("pw41")));
+        }
+
+        [Fact]
+        public void WrongPassword_IsRefused()
+        {
+            TestEnv.Init();
+            Account("42", "login42", "pw42");
+
+            Assert.Equal(0, LoginBLL.Login("login42", "wrong", false, false));
+            Assert.Equal(0, LoginDAL.SelectByNameAndPwd("login42", EncryDecry.EncryptStr("wrong")).Rows.Count);
+        }
+    }
+}

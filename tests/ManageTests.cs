@@ -1,0 +1,62 @@
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using BLL;
+using Xunit;
+
+namespace VIP_Manage.Tests
+{
+    public class ManageTests
+    {
+        static void SignIn(string code, string pwd)
+        {
+            string accounts = Path.Combine(TestEnv.Dir, "sms_service", "accounts.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(accounts));
+            if (!File.Exists(accounts) || !File.ReadAllText(accounts).Contains("US_Code=" + code))
+                File.AppendAllText(accounts, "\nUS_Id=" + code.Substring(7) + "\nUS_Code=" + code + "\nUS_Password=" + pwd + "\nUS_Contact_Mobile=" + code + "\n\n");
+            Assert.Equal(1, LoginBLL.Login(code, pwd, false, false));
+        }
+
+        /// <summary>
+        /// Mode 1 (人脉档案): a group lists its contacts 25 to a page with the configured columns
+        /// (plus the hidden id), the next page holds the rest, and the search box filters by pinyin.
+        /// </summary>
+        [Fact]
+        public void ContactModeListsGroupInPagesWithConfiguredColumnsAndSearchesByPinyin()
+        {
+            TestEnv.Init();
+            SignIn("13900007001", "mng001");
+            int gid = GroupBLL.Add("分页组");
+            for (int i = 0; i < 27; i++)
+            {
+                Hashtable hs = new Hashtable();
+                hs["CT_Name"] = (i == 0 ? "李明" : "王芳") + i;
+                hs["CT_Moblie1"] = "1370000" + (1000 + i);
+                ContactBLL.Add(hs, gid);
+            }
+            using (frmManage frm = new frmManage(1))
+            {
+                frm.Show();
+                TreeView tree = (TreeView)frm.Controls.Find("trv_Contact", true)[0];
+                DataGridView grid = (DataGridView)frm.Controls.Find("dgv_Contact", true)[0];
+                ToolStripItemCollection pager = ((ToolStrip)frm.Controls.Find("bindingNavigator1", true)[0]).Items;
+                tree.SelectedNode = tree.Nodes[0].Nodes[gid.ToString()];
+
+                Assert.Equal(ConfigBLL.SelectVisUserConfig().Rows.Count + 1, grid.Columns.Count);
+                Assert.False(grid.Columns["id"].Visible);
+                Assert.Equal(25, grid.Rows.Count);
+                Assert.Equal("27", pager["AllTotal"].Text);
+                Assert.Equal("2", pager["pageTotal"].Text);
+
+                pager["pageNext"].PerformClick();
+                Assert.Equal(2, grid.Rows.Count);
+                Assert.Equal("2", pager["lbpage"].Text);
+
+                frm.Controls.Find("txt_search", true)[0].Text = "lm";
+                Assert.Single(((DataTable)grid.DataSource).Rows);
+                Assert.Equal("李明0", ((DataTable)grid.DataSource).Rows[0]["CT_Name"]);
+            }
+        }
+    }
+}

@@ -1,0 +1,205 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BLL;
+using PublicMethods;
+using Task_Manage;
+using VIP_Manage.Message;
+using VIP_Manage.Task;
+using Xunit;
+
+namespace VIP_Manage.Tests
+{
+    public class MessageTests
+    {
+        static bool started;
+
+        /// <summary>
+        /// Signs in through the stand-in (first login makes the local user).
+        /// </summary>
+        static void SignIn(string code)
+        {
+            string accounts = Path.Combine(TestEnv.Dir, "sms_service", "accounts.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(accounts));
+            if (!File.Exists(accounts) || !File.ReadAllText(accounts).Contains("US_Code=" + code))
+                File.AppendAllText(accounts, "\nUS_Id=" + code.Substring(7) + "\nUS_Code=" + code + "\nUS_Password=pw\nUS_Contact_Mobile=" + code + "\n\n");
+            Assert.Equal(1, LoginBLL.Login(code, "pw", false, false));
+        }
+
+        /// <summary>Signs in and adds two contacts; returns "id1,id2,".</summary>
+        static string SignInWithTwoContacts(string code)
+        {
+            SignIn(code);
+            string ids = "";
+            foreach (string name in new[] { "张三", "李四" })
+            {
+                Hashtable hs = new Hashtable();
+                hs["CT_Name"] = name;
+                hs["CT_Moblie1"] = "1380" + code.Substring(7) + (name == "张三" ? "001" : "002");
+                ids += ContactBLL.Add(hs) + ",";
+            }
+            return ids;
+        }
+
+        static Control Find(Form frm, string name)
+        {
+            return frm.Controls.Find(name, true)[0];
+        }
+
+        /// <summary>
+        /// Clicks a button; a dialog of type T that opens meanwhile is handed to onDialog (it closes it).
+        /// Returns the text of a message box shown meanwhile (closed at once).
+        /// </summary>
+        static string Click<T>(Form frm, string button, Action<T> onDialog) where T : Form
+        {
+            string shown = null;
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (onDialog != null && f is T && f.Visible)
+                    {
+                        timer.Stop();
+                        onDialog((T)f);
+                        return;
+                    }
+                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    if (text != null)
+                    {
+                        timer.Stop();
+                        shown = (string)text.GetValue(f);
+                        f.Close();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            ((Button)Find(frm, button)).PerformClick();
+            timer.Stop();
+            return shown;
+        }
+
+        static string Click(Form frm, string button)
+        {
+            return Click<Form>(frm, button, null);
+        }
+
+        static string Outbox()
+        {
+            string path = Path.Combine(TestEnv.Dir, "sms_service", "outbox.txt");
+            return File.Exists(path) ? File.ReadAllText(path) : "";
+        }
+
+        /// <summary>Two contacts, a recommended text and a preview in frmSendMessage.</summary>
+        static frmSendMessage OpenSendForm(string ids)
+        {
+            DAL.DBClass.ExeNonQuery("insert into Recommend_SMS (RES_Sys_Id,RES_Name,RES_Content,RES_Type) values (1,'春节','新春快乐，万事如意','节日')");
+            frmSendMessage frm = new frmSendMessage(ids, "0");
+            frm.Show();
+            Assert.Equal("(2)", Find(frm, "lblSum").Text);
+            Click<frmRecommendedSMS>(frm, "btnfrmRecommendedSMS", dlg =>
+            {
+                ListBox texts = (ListBox)Find(dlg, "lstSMS");
+                texts.SelectedIndex = texts.FindStringExact("新春快乐，万事如意");
+                Click(dlg, "btnOK");
+            });
+            Assert.Equal("新春快乐，万事如意", Find(frm, "rxtMessage").Text);
+            Click(frm, "btnPreview");
+            Form preview = null;
+            foreach (Form f in Application.OpenForms)
+                if (f is frmPreviewMessage) preview = f;
+            Assert.Contains("新春快乐，万事如意", ((TextBox)preview.Controls[0]).Text);
+            return frm;
+        }
+
+        [Fact]
+        public void SendForm_SavesDraft_AndWithoutPointsRefusesToSend()
+        {
+            TestEnv.Init();
+            string ids = SignInWithTwoContacts("13900007701");
+            Task_Process.GetSys_Point();
+            Assert.Equal(0, UserSession.CurrentUser.Point);
+            frmSendMessage frm = OpenSendForm(ids);
+
+            Assert.Equal("保存成功！", Click(frm, "btnSave"));
+            Assert.Equal(2, MessageBLL.SelectCountByDraft());
+            Assert.Contains("新春快乐，万事如意", MessageBLL.SelectByDraft().Rows[0]["MEM_Content"].ToString());
+
+            string outbox = Outbox();
+            Assert.StartsWith("您的余额不足", Click(frm, "btnOK"));
+            Assert.Equal(outbox, Outbox());
+            frm.Close();
+        }
+
+        [Fact]
+        public void SendForm_WithPointsSetByTest_SendReachesOutbox()
+        {
+            TestEnv.Init();
+            string ids = SignInWithTwoContacts("13900007702");
+            if (!started) Task_Main.Task_Manage();
+            started = true;
+            UserSession.CurrentUser.Point = 10;
+            frmSendMessage frm = OpenSendForm(ids);
+
+            Assert.Null(Click(frm, "btnOK"));
+            frm.Close();
+            Assert.Equal(8, UserSession.CurrentUser.Point);
+            DateTime until = DateTime.Now.AddSeconds(20);
+            while (!Outbox().Contains("MEM_Mobile=13807702002") && DateTime.Now < until)
+                Thread.Sleep(100);
+            Assert.Contains("MEM_Mobile=13807702001", Outbox());
+            Assert.Contains("MEM_Mobile=13807702002", Outbox());
+        }
+
+        [Fact]
+        public void ReplyInInbox_AppearsInContactsChatWindow()
+        {
+            TestEnv.Init();
+            string ct = SignInWithTwoContacts("13900007704").Split(',')[0];
+            File.AppendAllText(Path.Combine(TestEnv.Dir, "sms_service", "inbox.txt"),
+                "MEM_Mobile=13807704001\nMEM_Content=好的，周五见\nMEM_CT_Id=" + ct + "\nMEM_MER_Id=\n\n");
+            Task_Process.GetSMS_Answer();
+
+            frmMessageRecord chat = new frmMessageRecord(int.Parse(ct));
+            chat.Show();
+            Assert.Contains("好的，周五见", Find(chat, "rxtContent").Text);
+            Assert.Contains("张三(13807704001)", Find(chat, "rxtContent").Text);
+            chat.Close();
+        }
+
+        [Fact]
+        public void GreetingScheduledWithHoliday_IsListed()
+        {
+            TestEnv.Init();
+            SignIn("13900007703");
+            Hashtable hs = new Hashtable();
+            hs["TAI_Name"] = "中秋节";
+            hs["TAI_Date"] = "2027-09-15";
+            hs["TAI_Send_Date"] = "2027-09-15";
+            hs["TAI_Type"] = "系统节日";
+            hs["TAI_Cycle"] = "每年";
+            TaskInfoBLL.Add(hs);
+
+            frmSelectSendTaskList list = new frmSelectSendTaskList();
+            list.Show();
+            Click<frmAddNewSendTask>(list, "btnNew", add =>
+            {
+                Click<frmSelectTask>(add, "btnSelectTask", dlg => Click(dlg, "btnOK"));
+                Assert.Equal("中秋节", Find(add, "txtTask").Text);
+                Find(add, "txtStranger").Text = "13800077031";
+                Click(add, "btnAdd");
+                Find(add, "rxtMessage").Text = "中秋快乐";
+                Click(add, "btnOK");
+            });
+            DataGridView grid = (DataGridView)Find(list, "dgvTask");
+            Assert.Equal(1, grid.Rows.Count);
+            Assert.Equal("中秋节", grid.Rows[0].Cells["TAI_Name"].Value);
+            Assert.StartsWith("2027-09-15", grid.Rows[0].Cells["TA_Send_Date"].Value.ToString());
+            list.Close();
+        }
+    }
+}

@@ -1,0 +1,116 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.IO;
+using System.Threading;
+using BLL;
+using DAL;
+using PublicMethods;
+using Task_Manage;
+using Xunit;
+
+namespace VIP_Manage.Tests
+{
+    public class TaskManageTests
+    {
+        private static readonly object StartLock = new object();
+        private static bool started;
+
+        private static string ServiceFile(string name)
+        {
+            return Path.Combine(TestEnv.Dir, "sms_service", name);
+        }
+
+        private static void Reply(int activeId, string content)
+        {
+            Directory.CreateDirectory(Path.Combine(TestEnv.Dir, "sms_service"));
+            File.AppendAllText(ServiceFile("inbox.txt"), "MEM_Mobile=13800000002\nMEM_Content=" + content + "\nMEM_CT_Id=3\nMEM_MER_Id=" + activeId + "\n\n");
+        }
+
+        [Fact]
+        public void SavedSms_IsSentByRunningConsumer_AndRecordedInTemp_Table1()
+        {
+            TestEnv.Init();
+            UserSession.CurrentUser.id = 7;
+            UserSession.CurrentUser.ISConect = 0;
+            lock (StartLock)
+            {
+                if (!started)
+                    Task_Main.Task_Manage();
+                started = true;
+            }
+            // 与 MessageBLL.Send 相同：保存短信，再交给上传队列
+            string date = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            Hashtable hs = new Hashtable();
+            hs["MEM_Mobile"] = "13800000001";
+            hs["MEM_Content"] = "周五下午三点开会--张三";
+            hs["MEM_MER_Id"] = 0;
+            hs["MEM_Create_Date"] = date;
+            hs["MEM_Send_Date"] = date;
+            hs["MEM_US_Id"] = 7;
+            hs["MEM_Msgtype"] = 2;
+            hs["MEM_Type"] = 0;
+            hs["MEM_Sendstatus"] = 1;
+            hs["MEM_Timing_Date"] = "";
+            hs["MEM_Send_Count"] = 1;
+            hs["MEM_CT_Id"] = 1;
+            hs["MEM_IsDraft"] = "0";
+            int id = MessageDAL.Add(hs);
+            MessageDAL.AddTask(id.ToString());
+
+            DateTime until = DateTime.Now.AddSeconds(20);
+            while (DBClass.GetDataTable("select * from Temp_Table1 where TET_number=" + id).Rows.Count == 0 && DateTime.Now < until)
+                Thread.Sleep(100);
+
+            Assert.Equal(1, DBClass.GetDataTable("select * from Temp_Table1 where TET_tbname='Meeting_Message' and TET_US_Id=7 and TET_number=" + id).Rows.Count);
+            string outbox = File.ReadAllText(ServiceFile("outbox.txt"));
+            Assert.Contains("MEM_Id=" + id + Environment.NewLine, outbox);
+            Assert.Contains("MEM_Content=周五下午三点开会--张三", outbox);
+        }
+
+        [Fact]
+        public void EventReply1_RaisesConfirmCount_AndLaterReply2_MovesItToDecline()
+        {
+            TestEnv.Init();
+            UserSession.CurrentUser.id = 7;
+            Hashtable hs = new Hashtable();
+            hs["MER_Name"] = "周五聚会";
+            hs["MER_Desc"] = "周五晚上聚会";
+            hs["MER_Create_Date"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            hs["MER_Del"] = 0;
+            hs["MER_Answer"] = "确认参加请回复1，不参加请回复2";
+            hs["MER_AnswerType"] = "A";
+            int activeId = ActiveBLL.Add(hs);
+
+            Reply(activeId, "1");
+            Task_Process.GetSMS_Answer();
+            DataRow dr = ActiveDAL.SelectById(activeId).Rows[0];
+            Assert.Equal("1", dr["MER_ConfirmCount"].ToString());
+            Assert.Equal("0", dr["MER_NoConfirmCount"].ToString());
+
+            Reply(activeId, "2");
+            Task_Process.GetSMS_Answer();
+            dr = ActiveDAL.SelectById(activeId).Rows[0];
+            Assert.Equal("0", dr["MER_ConfirmCount"].ToString());
+            Assert.Equal("1", dr["MER_NoConfirmCount"].ToString());
+        }
+
+        [Fact]
+        public void FestivalSms_AreImportedOnce()
+        {
+            TestEnv.Init();
+            UserSession.CurrentUser.id = 7;
+            Directory.CreateDirectory(Path.Combine(TestEnv.Dir, "sms_service"));
+            File.WriteAllText(ServiceFile("festivals.txt"),
+                "RES_Sys_Id=900012\nRES_Name=重阳节\nRES_Content=重阳安康\nRES_Type=节日\nRES_Create_Date=2026-10-18\n\n" +
+                "RES_Sys_Id=900011\nRES_Name=腊八节\nRES_Content=腊八快乐\nRES_Type=节日\nRES_Create_Date=2027-01-15\n\n");
+
+            SysTaskDAL.Compare_Recommend();
+            SysTaskDAL.Compare_Recommend();
+
+            DataTable dt = DBClass.GetDataTable("select RES_Sys_Id from Recommend_SMS where RES_Sys_Id in (900011,900012)");
+            Assert.Equal(2, dt.Rows.Count);
+            Assert.Equal(2, DBClass.GetDataTable("select * from Task_Info where TAI_Type='系统节日' and TAI_US_Id=7 and TAI_Name in ('重阳节','腊八节')").Rows.Count);
+        }
+    }
+}
