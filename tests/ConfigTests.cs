@@ -13,14 +13,6 @@ namespace VIP_Manage.Tests
         /// <summary>
         /// An account in the sign-in stand-in, logged in as the program does (first login makes the local user).
         /// </summary>
-        static void SignIn(string code, string pwd)
-        {
-            string accounts = Path.Combine(TestEnv.Dir, "sms_service", "accounts.txt");
-            Directory.CreateDirectory(Path.GetDirectoryName(accounts));
-            if (!File.Exists(accounts) || !File.ReadAllText(accounts).Contains("US_Code=" + code))
-                File.AppendAllText(accounts, "\nUS_Id=" + code.Substring(7) + "\nUS_Code=" + code + "\nUS_Password=" + pwd + "\nUS_Contact_Mobile=" + code + "\n\n");
-            Assert.Equal(1, LoginBLL.Login(code, pwd, false, false));
-        }
 
         static Control Find(Form frm, string name)
         {
@@ -54,7 +46,7 @@ namespace VIP_Manage.Tests
         public void BackupWritesACopyOfTheDatabase()
         {
             TestEnv.Init();
-            SignIn("13900001001", "cfg001");
+            TestEnv.SignIn("13900001001", "cfg001");
             string file = Path.Combine(TestEnv.Dir, "ConfigTests_backup.mdb");
             File.Delete(file);
             frmConfig.Backup(file);
@@ -65,7 +57,7 @@ namespace VIP_Manage.Tests
         public void PasswordChangeWithWrongOldPasswordIsRefused()
         {
             TestEnv.Init();
-            SignIn("13900001002", "cfg002");
+            TestEnv.SignIn("13900001002", "cfg002");
             Assert.False(LoginBLL.UpdatePassWord("wrong", "new002"));
             Assert.Equal(1, LoginBLL.selectByNameAndPwd("13900001002", EncryDecry.EncryptStr("cfg002")).Rows.Count);
         }
@@ -74,7 +66,7 @@ namespace VIP_Manage.Tests
         public void PasswordChangeIsStoredLocallyAndInRememberedAccount()
         {
             TestEnv.Init();
-            SignIn("13900001003", "cfg003");
+            TestEnv.SignIn("13900001003", "cfg003");
             Assert.True(LoginBLL.UpdatePassWord("cfg003", "new003"));
             Assert.Equal(1, LoginBLL.selectByNameAndPwd("13900001003", EncryDecry.EncryptStr("new003")).Rows.Count);
             Assert.Equal(EncryDecry.EncryptStr("new003"), LoginBLL.getUserConfig("13900001003").Rows[0]["pwd"]);

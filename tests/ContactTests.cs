@@ -15,14 +15,6 @@ namespace VIP_Manage.Tests
         /// <summary>
         /// An account in the sign-in stand-in, logged in as the program does (first login makes the local user).
         /// </summary>
-        static void SignIn(string code, string pwd)
-        {
-            string accounts = Path.Combine(TestEnv.Dir, "sms_service", "accounts.txt");
-            Directory.CreateDirectory(Path.GetDirectoryName(accounts));
-            if (!File.Exists(accounts) || !File.ReadAllText(accounts).Contains("US_Code=" + code))
-                File.AppendAllText(accounts, "\nUS_Id=" + code.Substring(7) + "\nUS_Code=" + code + "\nUS_Password=" + pwd + "\nUS_Contact_Mobile=" + code + "\n\n");
-            Assert.Equal(1, LoginBLL.Login(code, pwd, false, false));
-        }
 
         static Control Find(Form frm, string name)
         {
@@ -45,7 +37,7 @@ namespace VIP_Manage.Tests
         public void ContactAddedInGroupIsFoundByPinyinAndEdited()
         {
             TestEnv.Init();
-            SignIn("13900002001", "ct001");
+            TestEnv.SignIn("13900002001", "ct001");
             int gid = GroupBLL.Add("同学");
             Save("0", "add", gid, "张三", "13800138001");
             DataTable dt = ContactBLL.SelectByGroupId(gid);
@@ -72,7 +64,7 @@ namespace VIP_Manage.Tests
         public void ColumnHiddenInConfigLeavesTheGridColumns()
         {
             TestEnv.Init();
-            SignIn("13900002002", "ct002");
+            TestEnv.SignIn("13900002002", "ct002");
             int before = ConfigBLL.SelectVisUserConfig().Rows.Count;
             using (frmConfig frm = new frmConfig())
             {
@@ -88,7 +80,7 @@ namespace VIP_Manage.Tests
         public void GroupRelationTickedAndUntickedMovesContact()
         {
             TestEnv.Init();
-            SignIn("13900002003", "ct003");
+            TestEnv.SignIn("13900002003", "ct003");
             int gid = GroupBLL.Add("家人");
             int id = ContactBLL.Add(new Hashtable { { "CT_Name", "王五" }, { "CT_Moblie1", "13800138003" } }, 0);
             using (frmContactGroup frm = new frmContactGroup())
@@ -118,7 +110,7 @@ namespace VIP_Manage.Tests
         public void TwoContactsImportedFromXlsLandInTheGroup()
         {
             TestEnv.Init();
-            SignIn("13900002004", "ct004");
+            TestEnv.SignIn("13900002004", "ct004");
             int gid = GroupBLL.Add("客户");
             string path = Path.Combine(TestEnv.Dir, "ContactTests.xls");
             File.Delete(path);

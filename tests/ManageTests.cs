@@ -9,14 +9,6 @@ namespace VIP_Manage.Tests
 {
     public class ManageTests
     {
-        static void SignIn(string code, string pwd)
-        {
-            string accounts = Path.Combine(TestEnv.Dir, "sms_service", "accounts.txt");
-            Directory.CreateDirectory(Path.GetDirectoryName(accounts));
-            if (!File.Exists(accounts) || !File.ReadAllText(accounts).Contains("US_Code=" + code))
-                File.AppendAllText(accounts, "\nUS_Id=" + code.Substring(7) + "\nUS_Code=" + code + "\nUS_Password=" + pwd + "\nUS_Contact_Mobile=" + code + "\n\n");
-            Assert.Equal(1, LoginBLL.Login(code, pwd, false, false));
-        }
 
         /// <summary>
         /// Mode 1 (人脉档案): a group lists its contacts 25 to a page with the configured columns
@@ -26,7 +18,7 @@ namespace VIP_Manage.Tests
         public void ContactModeListsGroupInPagesWithConfiguredColumnsAndSearchesByPinyin()
         {
             TestEnv.Init();
-            SignIn("13900007001", "mng001");
+            TestEnv.SignIn("13900007001", "mng001");
             int gid = GroupBLL.Add("分页组");
             for (int i = 0; i < 27; i++)
             {

@@ -20,19 +20,11 @@ namespace VIP_Manage.Tests
         /// <summary>
         /// Signs in through the stand-in (first login makes the local user).
         /// </summary>
-        static void SignIn(string code)
-        {
-            string accounts = Path.Combine(TestEnv.Dir, "sms_service", "accounts.txt");
-            Directory.CreateDirectory(Path.GetDirectoryName(accounts));
-            if (!File.Exists(accounts) || !File.ReadAllText(accounts).Contains("US_Code=" + code))
-                File.AppendAllText(accounts, "\nUS_Id=" + code.Substring(7) + "\nUS_Code=" + code + "\nUS_Password=pw\nUS_Contact_Mobile=" + code + "\n\n");
-            Assert.Equal(1, LoginBLL.Login(code, "pw", false, false));
-        }
 
         /// <summary>Signs in and adds two contacts; returns "id1,id2,".</summary>
         static string SignInWithTwoContacts(string code)
         {
-            SignIn(code);
+            TestEnv.SignIn(code, "pw");
             string ids = "";
             foreach (string name in new[] { "张三", "李四" })
             {
@@ -175,7 +167,7 @@ namespace VIP_Manage.Tests
         public void GreetingScheduledWithHoliday_IsListed()
         {
             TestEnv.Init();
-            SignIn("13900007703");
+            TestEnv.SignIn("13900007703", "pw");
             Hashtable hs = new Hashtable();
             hs["TAI_Name"] = "中秋节";
             hs["TAI_Date"] = "2027-09-15";

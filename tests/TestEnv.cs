@@ -21,5 +21,18 @@ namespace VIP_Manage.Tests
         }
 
         public static void Init() { }
+
+        /// <summary>
+        /// Puts the account in the sign-in service stand-in (US_Id = the code's digits from the
+        /// eighth on) and logs in as Login does.
+        /// </summary>
+        public static void SignIn(string code, string pwd)
+        {
+            string accounts = Path.Combine(Dir, "sms_service", "accounts.txt");
+            Directory.CreateDirectory(Path.GetDirectoryName(accounts));
+            if (!File.Exists(accounts) || !File.ReadAllText(accounts).Contains("US_Code=" + code))
+                File.AppendAllText(accounts, "\nUS_Id=" + code.Substring(7) + "\nUS_Code=" + code + "\nUS_Password=" + pwd + "\nUS_Contact_Mobile=" + code + "\n\n");
+            Assert.Equal(1, BLL.LoginBLL.Login(code, pwd, false, false));
+        }
     }
 }
