@@ -582,7 +582,9 @@ namespace VIP_Manage
             else
             {
                 // A null label means the user cancelled without typing, so editing is reopened and
-                // the new group node is not left without a name.
+                // the new group node is not left without a name. CancelEdit keeps the TreeView
+                // from ending the reopened edit once this handler returns.
+                e.CancelEdit = true;
                 if (!e.Node.IsEditing)
                 {
                     e.Node.BeginEdit();

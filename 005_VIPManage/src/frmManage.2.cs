@@ -334,7 +334,7 @@ namespace VIP_Manage
         {
             if (e.Button == MouseButtons.Right)
             {
-                if (trv_Contact.SelectedNode != null)
+                if (trv_Contact.SelectedNode != null && trv_Contact.SelectedNode.IsEditing)
                 {
                     // Any label edit in progress is cancelled before the right-clicked node
                     // becomes the selection. Otherwise AfterLabelEdit would apply to the wrong
