@@ -23,8 +23,6 @@ namespace VIP_Manage
         /// </summary>
         public static Hashtable hsSendMessageForm = new Hashtable();
 
-        private static bool taskStarted = false;
-
         public frmhome()
         {
             InitializeComponent();
@@ -35,11 +33,10 @@ namespace VIP_Manage
             lblUser.Text = "用户：" + UserSession.CurrentUser.simplename + "（" + UserSession.CurrentUser.uS_Contact_name + "）";
             ShowPoint();
             //离线登录时不与服务器同步
-            if (UserSession.CurrentUser.ISConect == 1 || taskStarted)
+            if (UserSession.CurrentUser.ISConect == 1)
             {
                 return;
             }
-            taskStarted = true;
             Task_Main.Task_Manage();
             Thread sync = new Thread(Sync);
             sync.IsBackground = true;

@@ -2,11 +2,9 @@
 // SQLite, and stands in for Jet's datediff() and its Excel 8.0 external source.
 using System.Collections.Generic;
 using System.Globalization;
-using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
 using Mono.Data.Sqlite;
-using NPOI.SS.UserModel;
 
 namespace System.Data.OleDb
 {
@@ -173,63 +171,34 @@ namespace System.Data.OleDb
         }
 
         /// <summary>
-        /// Jet's "[Sheet1$] in 'file.xls' 'Excel 8.0;'": the sheet's first row names the columns,
-        /// the rows below are loaded into a temp table of the same name for the statement.
+        /// Jet's "[Sheet1$] in 'file.xls' 'Excel 8.0;'": the sheet, read as OutAccess.getExcel
+        /// reads it, is loaded into a temp table of the same name for the statement; its first
+        /// row names the columns.
         /// </summary>
         static void LoadExcel(SqliteConnection cn, string table, string path)
         {
-            IWorkbook book;
-            using (FileStream fs = File.OpenRead(path))
-            {
-                book = WorkbookFactory.Create(fs);
-            }
-            ISheet sheet = book.GetSheet(table.TrimEnd('$')) ?? book.GetSheetAt(0);
-            IRow header = sheet.GetRow(sheet.FirstRowNum);
+            DataTable sheet = PublicMethods.OutAccess.getExcel(path).Tables[0];
             List<string> names = new List<string>();
-            foreach (ICell cell in header)
+            foreach (object name in sheet.Rows[0].ItemArray)
             {
-                names.Add("[" + cell.ToString() + "]");
+                names.Add("[" + name + "]");
             }
             using (SqliteCommand cmd = cn.CreateCommand())
             {
                 cmd.CommandText = "DROP TABLE IF EXISTS temp.[" + table + "]; CREATE TEMP TABLE [" + table + "] (" + string.Join(",", names) + ")";
                 cmd.ExecuteNonQuery();
-                string marks = string.Join(",", names.ConvertAll(x => "?"));
-                cmd.CommandText = "INSERT INTO temp.[" + table + "] VALUES (" + marks + ")";
-                for (int r = sheet.FirstRowNum + 1; r <= sheet.LastRowNum; r++)
+                cmd.CommandText = "INSERT INTO temp.[" + table + "] VALUES (" + string.Join(",", names.ConvertAll(x => "?")) + ")";
+                for (int r = 1; r < sheet.Rows.Count; r++)
                 {
-                    IRow row = sheet.GetRow(r);
-                    if (row == null) continue;
                     cmd.Parameters.Clear();
                     for (int k = 0; k < names.Count; k++)
                     {
                         SqliteParameter p = new SqliteParameter();
-                        p.Value = CellValue(row.GetCell(header.FirstCellNum + k));
+                        p.Value = ToSqliteValue(sheet.Rows[r][k]);
                         cmd.Parameters.Add(p);
                     }
                     cmd.ExecuteNonQuery();
                 }
-            }
-        }
-
-        static object CellValue(ICell cell)
-        {
-            if (cell == null) return DBNull.Value;
-            CellType type = cell.CellType == CellType.Formula ? cell.CachedFormulaResultType : cell.CellType;
-            switch (type)
-            {
-                case CellType.Numeric:
-                    if (DateUtil.IsCellDateFormatted(cell))
-                        return cell.DateCellValue.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
-                    double d = cell.NumericCellValue;
-                    if (d == Math.Floor(d) && Math.Abs(d) < long.MaxValue) return (long)d;
-                    return d;
-                case CellType.Boolean:
-                    return cell.BooleanCellValue ? 1 : 0;
-                case CellType.String:
-                    return ToSqliteValue(cell.StringCellValue);
-                default:
-                    return DBNull.Value;
             }
         }
     }
