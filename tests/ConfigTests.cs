@@ -10,10 +10,6 @@ namespace VIP_Manage.Tests
 {
     public class ConfigTests
     {
-        /// <summary>
-        /// An account in the sign-in stand-in, logged in as the program does (first login makes the local user).
-        /// </summary>
-
         static Control Find(Form frm, string name)
         {
             return frm.Controls.Find(name, true)[0];

@@ -2,6 +2,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using BLL;
 using PublicMethods;
@@ -12,10 +13,6 @@ namespace VIP_Manage.Tests
 {
     public class ContactTests
     {
-        /// <summary>
-        /// An account in the sign-in stand-in, logged in as the program does (first login makes the local user).
-        /// </summary>
-
         static Control Find(Form frm, string name)
         {
             return frm.Controls.Find(name, true)[0];
@@ -135,6 +132,31 @@ namespace VIP_Manage.Tests
             DataTable dt = ContactBLL.SelectByGroupId(gid);
             Assert.Equal(2, dt.Rows.Count);
             Assert.Single(dt.Select("CT_Name='钱七' and CT_Moblie1='13800138005'"));
+        }
+
+        [Fact]
+        public void GroupOfTwoPrintedIsWrittenWithHeaderThenBothContacts()
+        {
+            TestEnv.Init();
+            TestEnv.SignIn("13900002005", "ct005");
+            int gid = GroupBLL.Add("朋友");
+            ContactBLL.Add(new Hashtable { { "CT_Name", "孙八" }, { "CT_Moblie1", "13800138006" } }, gid);
+            ContactBLL.Add(new Hashtable { { "CT_Name", "周九" }, { "CT_Moblie1", "13800138007" } }, gid);
+            ContactBLL.SelectInitAll();
+            string folder = Path.Combine(TestEnv.Dir, "excel");
+            Directory.CreateDirectory(folder);
+            List<string> before = new List<string>(Directory.GetFiles(folder));
+
+            ContactBLL.Print(ContactBLL.SelectByGroupId(gid));
+
+            string file = Directory.GetFiles(folder).Single(f => !before.Contains(f));
+            DataTable back = OutAccess.getExcel(file).Tables[0];
+            Assert.Equal(3, back.Rows.Count);
+            List<object> header = new List<object>(back.Rows[0].ItemArray);
+            Assert.Equal("姓名", header[0]);
+            int mobile = header.IndexOf("手机1"), group = header.IndexOf("分组");
+            Assert.Equal(new object[] { "孙八", "13800138006", "朋友" }, new[] { back.Rows[1][0], back.Rows[1][mobile], back.Rows[1][group] });
+            Assert.Equal(new object[] { "周九", "13800138007", "朋友" }, new[] { back.Rows[2][0], back.Rows[2][mobile], back.Rows[2][group] });
         }
     }
 }

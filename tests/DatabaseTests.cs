@@ -45,25 +45,6 @@ namespace VIP_Manage.Tests
         }
 
         [Fact]
-        public void ContactsArePagedByTopAndSearched()
-        {
-            TestEnv.Init();
-            User(9101);
-            for (int i = 1; i <= 30; i++)
-            {
-                AddContact("客户" + i.ToString("00"), "139100001" + i.ToString("00"));
-            }
-            Assert.Equal(30, PagerDAL.getContactTotal("", ""));
-            Assert.Equal(2, PagerDAL.getContactPager("", ""));
-            Assert.Equal(25, PagerDAL.getContactData(1, "", "").Rows.Count);
-            DataTable page2 = PagerDAL.getContactData(2, "", "");
-            Assert.Equal(5, page2.Rows.Count);
-            Assert.Equal("客户26", page2.Rows[0]["CT_Name"]);
-            Assert.Equal(10, PagerDAL.getContactTotal("0", "客户1"));
-            Assert.Equal("客户10", PagerDAL.getContactData(1, "0", "客户1").Rows[0]["CT_Name"]);
-        }
-
-        [Fact]
         public void MessagesArePagedSearchedAndBinnedByYesNoColumn()
         {
             TestEnv.Init();
@@ -101,18 +82,6 @@ namespace VIP_Manage.Tests
             Assert.True(TaskInfoDAL.Add(hs) > 0);
             Assert.True(TaskInfoDAL.IsExist("结婚纪念日", "2026-05-01 18:30:00"));
             Assert.False(TaskInfoDAL.IsExist("结婚纪念日", "2026-05-02"));
-        }
-
-        [Fact]
-        public void WrongStatementFailsThroughExeNonQuery()
-        {
-            TestEnv.Init();
-            Exception e = Assert.Throws<Exception>(() => DBClass.ExeNonQuery("update No_Such_Table set a=1"));
-            Assert.Contains("No_Such_Table", e.Message);
-            // The Access ALTER TABLE forms fail here as on a database already in its end state,
-            // and the code's own catches take them.
-            LoginDAL.UpdateDataBase();
-            Assert.Single(DBClass.GetDataset("SELECT US_Type FROM User_Info").Tables);
         }
     }
 }

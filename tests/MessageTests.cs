@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using BLL;
+using DAL;
 using PublicMethods;
 using Task_Manage;
 using VIP_Manage.Message;
@@ -15,12 +16,6 @@ namespace VIP_Manage.Tests
 {
     public class MessageTests
     {
-        static bool started;
-
-        /// <summary>
-        /// Signs in through the stand-in (first login makes the local user).
-        /// </summary>
-
         /// <summary>Signs in and adds two contacts; returns "id1,id2,".</summary>
         static string SignInWithTwoContacts(string code)
         {
@@ -127,24 +122,48 @@ namespace VIP_Manage.Tests
             frm.Close();
         }
 
+        static int InOutbox(object memId)
+        {
+            return Outbox().Split(new[] { "MEM_Id=" + memId + Environment.NewLine }, StringSplitOptions.None).Length - 1;
+        }
+
+        static void WaitFor(Func<bool> done)
+        {
+            DateTime until = DateTime.Now.AddSeconds(20);
+            while (!done() && DateTime.Now < until)
+                Thread.Sleep(100);
+        }
+
         [Fact]
-        public void SendForm_WithPointsSetByTest_SendReachesOutbox()
+        public void SendForm_WithPointsSetInService_UploadsOnce_AndNextLoginSyncSendsNoneAgain()
         {
             TestEnv.Init();
             string ids = SignInWithTwoContacts("13900007702");
-            if (!started) Task_Main.Task_Manage();
-            started = true;
-            UserSession.CurrentUser.Point = 10;
+            TestEnv.StartConsumers();
+            SendMsgInfo.SetPoints("7702", 10);
+            Task_Process.GetSys_Point();
+            Assert.Equal(10, UserSession.CurrentUser.Point);
             frmSendMessage frm = OpenSendForm(ids);
 
             Assert.Null(Click(frm, "btnOK"));
-            frm.Close();
             Assert.Equal(8, UserSession.CurrentUser.Point);
-            DateTime until = DateTime.Now.AddSeconds(20);
-            while (!Outbox().Contains("MEM_Mobile=13807702002") && DateTime.Now < until)
-                Thread.Sleep(100);
+            const string sent = "select TET_number from Temp_Table1 where TET_tbname='Meeting_Message' and TET_US_Id=?";
+            WaitFor(() => DBClass.GetDataTable(sent, 7702).Rows.Count == 2);
+            Assert.Equal("8", SendMsgInfo.GetPoints("7702", ""));
             Assert.Contains("MEM_Mobile=13807702001", Outbox());
             Assert.Contains("MEM_Mobile=13807702002", Outbox());
+
+            // A draft is not uploaded until the next login's sync, which then uploads it after
+            // anything else it finds not yet uploaded.
+            Assert.Equal("保存成功！", Click(frm, "btnSave"));
+            frm.Close();
+            object draft = MessageBLL.SelectByDraft().Rows[0]["MEM_Id"];
+            TestEnv.SignIn("13900007702", "pw");
+            SysTaskDAL.Compare_MeetingMessage();
+            WaitFor(() => InOutbox(draft) == 1);
+            Assert.Equal(1, InOutbox(draft));
+            foreach (System.Data.DataRow dr in DBClass.GetDataTable(sent, 7702).Rows)
+                Assert.Equal(1, InOutbox(dr["TET_number"]));
         }
 
         [Fact]

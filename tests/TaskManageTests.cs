@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Data;
 using System.IO;
-using System.Threading;
 using BLL;
 using DAL;
 using PublicMethods;
@@ -13,9 +12,6 @@ namespace VIP_Manage.Tests
 {
     public class TaskManageTests
     {
-        private static readonly object StartLock = new object();
-        private static bool started;
-
         private static string ServiceFile(string name)
         {
             return Path.Combine(TestEnv.Dir, "sms_service", name);
@@ -25,47 +21,6 @@ namespace VIP_Manage.Tests
         {
             Directory.CreateDirectory(Path.Combine(TestEnv.Dir, "sms_service"));
             File.AppendAllText(ServiceFile("inbox.txt"), "MEM_Mobile=13800000002\nMEM_Content=" + content + "\nMEM_CT_Id=3\nMEM_MER_Id=" + activeId + "\n\n");
-        }
-
-        [Fact]
-        public void SavedSms_IsSentByRunningConsumer_AndRecordedInTemp_Table1()
-        {
-            TestEnv.Init();
-            UserSession.CurrentUser.id = 7;
-            UserSession.CurrentUser.ISConect = 0;
-            lock (StartLock)
-            {
-                if (!started)
-                    Task_Main.Task_Manage();
-                started = true;
-            }
-            // 与 MessageBLL.Send 相同：保存短信，再交给上传队列
-            string date = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            Hashtable hs = new Hashtable();
-            hs["MEM_Mobile"] = "13800000001";
-            hs["MEM_Content"] = "周五下午三点开会--张三";
-            hs["MEM_MER_Id"] = 0;
-            hs["MEM_Create_Date"] = date;
-            hs["MEM_Send_Date"] = date;
-            hs["MEM_US_Id"] = 7;
-            hs["MEM_Msgtype"] = 2;
-            hs["MEM_Type"] = 0;
-            hs["MEM_Sendstatus"] = 1;
-            hs["MEM_Timing_Date"] = "";
-            hs["MEM_Send_Count"] = 1;
-            hs["MEM_CT_Id"] = 1;
-            hs["MEM_IsDraft"] = "0";
-            int id = MessageDAL.Add(hs);
-            MessageDAL.AddTask(id.ToString());
-
-            DateTime until = DateTime.Now.AddSeconds(20);
-            while (DBClass.GetDataTable("select * from Temp_Table1 where TET_number=" + id).Rows.Count == 0 && DateTime.Now < until)
-                Thread.Sleep(100);
-
-            Assert.Equal(1, DBClass.GetDataTable("select * from Temp_Table1 where TET_tbname='Meeting_Message' and TET_US_Id=7 and TET_number=" + id).Rows.Count);
-            string outbox = File.ReadAllText(ServiceFile("outbox.txt"));
-            Assert.Contains("MEM_Id=" + id + Environment.NewLine, outbox);
-            Assert.Contains("MEM_Content=周五下午三点开会--张三", outbox);
         }
 
         [Fact]

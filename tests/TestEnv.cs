@@ -8,7 +8,7 @@ namespace VIP_Manage.Tests
 {
     /// <summary>
     /// The program sets App_Path before any DAL type is touched; the tests do the same, once,
-    /// with a fresh database beside the test assembly.
+    /// with a fresh database and SMS-service state beside the test assembly.
     /// </summary>
     public static class TestEnv
     {
@@ -18,9 +18,21 @@ namespace VIP_Manage.Tests
         {
             PublicMethods.UserSession.CurrentUser.App_Path = Dir;
             File.Delete(Path.Combine(Dir, "VIP_Manage.mdb"));
+            if (Directory.Exists(Path.Combine(Dir, "sms_service")))
+                Directory.Delete(Path.Combine(Dir, "sms_service"), true);
         }
 
         public static void Init() { }
+
+        private static bool consumersStarted;
+
+        /// <summary>Starts the upload consumers once for all tests, as the home window does after login.</summary>
+        public static void StartConsumers()
+        {
+            if (!consumersStarted)
+                Task_Manage.Task_Main.Task_Manage();
+            consumersStarted = true;
+        }
 
         /// <summary>
         /// Puts the account in the sign-in service stand-in (US_Id = the code's digits from the

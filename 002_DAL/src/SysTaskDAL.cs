@@ -35,7 +35,7 @@ namespace DAL
             string strSql = "select * from Meeting_Message where MEM_US_Id=" + PublicMethods.UserSession.CurrentUser.id + " and " +
             "  MEM_Id not in" +
              "  (select TET_number" +
-            "  from Temp_Table" +
+            "  from Temp_Table1" +
             "  where TET_US_Id=" + PublicMethods.UserSession.CurrentUser.id + ") ";
             DataSet ds = DBClass.GetDataset(strSql);
             if (ds != null)

@@ -706,7 +706,7 @@ namespace VIP_Manage
 
         private void FileMenuOutput_Click(object sender, EventArgs e)
         {
-            
+            toolPrint_Click(sender, e);
         }
 
         private void FileMenuBackup_Click(object sender, EventArgs e)

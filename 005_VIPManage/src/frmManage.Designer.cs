@@ -9,13 +9,14 @@ namespace VIP_Manage
     {
         /// <summary>
         /// 必需的设计器变量。
+        /// Required designer variable.
         /// </summary>
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
-        /// 清理所有正在使用的资源。
+        /// Clean up any resources being used.
         /// </summary>
-        /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
+        /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
@@ -1130,6 +1131,7 @@ namespace VIP_Manage
             // 
             // pageGo
             // 
+            this.pageGo.TextBox.MinimumSize = new System.Drawing.Size(40, 0);
             this.pageGo.Name = "pageGo";
             this.pageGo.Size = new System.Drawing.Size(40, 25);
             this.pageGo.KeyDown += new System.Windows.Forms.KeyEventHandler(this.pageGo_KeyDown);

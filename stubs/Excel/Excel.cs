@@ -1,7 +1,9 @@
 // Stand-in for the Excel application that GridToExcel (003_PublicMethods) drives through COM
 // automation. Only the types and members GridToExcel uses. Cell values are held in memory;
 // SaveAs writes every sheet of the workbook to a real .xls file through NPOI. Formatting is
-// accepted and kept but not written; showing, printing and quitting do nothing visible.
+// accepted and kept but not written. No Excel window can be shown here: making the application
+// visible writes its open workbook, the same way, to a new .xls file in the folder excel/ beside
+// the program. Printing and quitting do nothing visible.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -36,7 +38,30 @@ namespace Excel
     {
         public ApplicationClass() { Workbooks = new Workbooks(this); }
         public bool UserControl { get; set; }
-        public bool Visible { get; set; }
+        private bool visible;
+        public bool Visible
+        {
+            get { return visible; }
+            set
+            {
+                visible = value;
+                if (value && Workbooks.Count > 0)
+                    ActiveWorkbook.SaveAs(NewFile(), null);
+            }
+        }
+
+        /// <summary>A new file name in excel/ beside the program.</summary>
+        private static string NewFile()
+        {
+            string folder = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "excel");
+            Directory.CreateDirectory(folder);
+            string stamp = DateTime.Now.ToString("yyyyMMddHHmmss");
+            string path = Path.Combine(folder, stamp + ".xls");
+            for (int n = 2; File.Exists(path); n++)
+                path = Path.Combine(folder, stamp + "_" + n + ".xls");
+            return path;
+        }
+
         public Workbooks Workbooks { get; private set; }
         public Application Application { get { return this; } }
         public Workbook ActiveWorkbook { get { return Workbooks.Active; } }
@@ -52,6 +77,7 @@ namespace Excel
         private readonly List<Workbook> books = new List<Workbook>();
         internal Workbooks(Application app) { this.app = app; }
         internal Workbook Active { get { return books[books.Count - 1]; } }
+        internal int Count { get { return books.Count; } }
 
         public Workbook Add(object template)
         {

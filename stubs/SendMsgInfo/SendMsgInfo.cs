@@ -1,7 +1,6 @@
 // Stand-in for the client of the remote SMS/account service (SendMsgInfo), which cannot be had.
 // It keeps the service's state in plain text files in <App_Path>/sms_service/ on this machine:
-//   accounts.txt   accounts it signs in (US_Id, US_Code, US_Password in plain text, other US_* columns);
-//                  the service answers unpaid: points and balance are always 0
+//   accounts.txt   accounts it signs in (US_Id, US_Code, US_Password in plain text, other US_* columns)
 //   machine.txt    the last machine number handed out (each registration gets the next one)
 //   outbox.txt     every accepted SMS, contact, event, reminder (and their updates/deletes, exits)
 //   inbox.txt      replies a person or test writes (MEM_Mobile, MEM_Content, MEM_CT_Id, MEM_MER_Id,
@@ -11,6 +10,9 @@
 // One format for all: a record is a block of "Key=Value" lines, records are separated by a blank
 // line, lines starting with # are comments, a line break inside a value is written as \n.
 // Passwords arrive as the program sends them (EncryDecry.EncryptStr) and are compared decrypted.
+// Billing answers unpaid: each account's points are held in memory, 0 unless a test's own call to
+// SetPoints sets them; an SMS is accepted only when they cover it, and its cost is taken off.
+// The balance is always 0.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -22,6 +24,8 @@ namespace Task_Manage
     public static class SendMsgInfo
     {
         private static readonly object FileLock = new object();
+
+        private static readonly Dictionary<string, int> Points = new Dictionary<string, int>();
 
         private static readonly string[] UserColumns = { "US_Id", "US_Code", "US_Password", "US_Name", "US_CSName", "US_CFName", "US_Address", "US_Contact_Name", "US_Contact_Mobile", "US_Contact_Tel", "US_Contact_Count", "US_Active_Count", "US_Type" };
 
@@ -126,8 +130,21 @@ namespace Task_Manage
         /// <summary>联系人上传，非 0 为接受</summary>
         public static int UserInfo1(DataRow dr) { return Put("Contact", dr); }
 
-        /// <summary>短信发送，非 0 为接受</summary>
-        public static int SMSSendMessage(DataRow dr, int count) { return Put("SMS", dr); }
+        /// <summary>短信发送：点数够时扣点并接受（1），不够时拒绝（0），什么也不记</summary>
+        public static int SMSSendMessage(DataRow dr, int count)
+        {
+            string us_Id = dr["MEM_US_Id"].ToString();
+            int cost = (dr["MEM_Content"].ToString().Length + 69) / 70;
+            lock (FileLock)
+            {
+                int points;
+                Points.TryGetValue(us_Id, out points);
+                if (points < cost)
+                    return 0;
+                Points[us_Id] = points - cost;
+            }
+            return Put("SMS", dr);
+        }
 
         /// <summary>活动上传，非 0 为接受</summary>
         public static int UserInfo(DataRow dr) { return Put("Active", dr); }
@@ -188,10 +205,20 @@ namespace Task_Manage
             return Table(new[] { "RES_Sys_Id", "RES_Name", "RES_Content", "RES_Type", "RES_Create_Date" }, new List<Dictionary<string, string>> { next });
         }
 
-        /// <summary>点数：计费服务的替身不收费，总是 0</summary>
+        /// <summary>点数：该账户的点数，没有设过为 0</summary>
         public static string GetPoints(string us_Id, string mobile)
         {
-            return "0";
+            int points;
+            lock (FileLock)
+                Points.TryGetValue(us_Id, out points);
+            return points.ToString();
+        }
+
+        /// <summary>只由测试调用：设置该账户的点数</summary>
+        public static void SetPoints(string us_Id, int points)
+        {
+            lock (FileLock)
+                Points[us_Id] = points;
         }
 
         /// <summary>余额：计费服务的替身不收费，总是 0</summary>

@@ -1,6 +1,6 @@
 /*
- * Stand-in for the USB key driver living1.dll (LIV_open, LIV_passwd, LIV_read, LIV_write,
- * LIV_close) that Login calls. No key hardware can be had here: the key is a 512-byte
+ * Stand-in for the USB key driver living1.dll (LIV_open, LIV_passwd, LIV_read, LIV_close)
+ * that Login calls. No key hardware can be had here: the key is a 512-byte
  * block file named by the environment variable LIV_KEY_FILE ("name|password", NUL-padded).
  * Without that variable, or when the file cannot be read, no device is found.
  */
@@ -46,16 +46,6 @@ int LIV_read(int handle, int block, unsigned char *buffer)
     if (block != 0)
         return LIV_INVALID_BLOCK_NUMBER;
     memcpy(buffer, key_block, BLOCK_SIZE);
-    return LIV_SUCCESS;
-}
-
-int LIV_write(int handle, int block, unsigned char *buffer)
-{
-    if (handle != 1)
-        return LIV_HARDWARE_COMMUNICATE_ERROR;
-    if (block != 0)
-        return LIV_INVALID_BLOCK_NUMBER;
-    memcpy(key_block, buffer, BLOCK_SIZE);
     return LIV_SUCCESS;
 }
 
