@@ -10,11 +10,6 @@ namespace VIP_Manage.Tests
 {
     public class ConfigTests
     {
-        static Control Find(Form frm, string name)
-        {
-            return frm.Controls.Find(name, true)[0];
-        }
-
         [Fact]
         public void SettingSavedInFrmConfigIsInConfigXmlAndShownOnNextOpen()
         {
@@ -22,9 +17,9 @@ namespace VIP_Manage.Tests
             using (frmConfig frm = new frmConfig())
             {
                 frm.Show();
-                ((CheckBox)Find(frm, "chkIsTop")).Checked = true;
-                ((RadioButton)Find(frm, "rdbExit")).Checked = true;
-                ((Button)Find(frm, "btnOK")).PerformClick();
+                ((CheckBox)TestEnv.Find(frm, "chkIsTop")).Checked = true;
+                ((RadioButton)TestEnv.Find(frm, "rdbExit")).Checked = true;
+                ((Button)TestEnv.Find(frm, "btnOK")).PerformClick();
             }
             XmlDocument doc = new XmlDocument();
             doc.Load(Path.Combine(TestEnv.Dir, "config.xml"));
@@ -33,8 +28,8 @@ namespace VIP_Manage.Tests
             using (frmConfig frm = new frmConfig(0))
             {
                 frm.Show();
-                Assert.True(((CheckBox)Find(frm, "chkIsTop")).Checked);
-                Assert.True(((RadioButton)Find(frm, "rdbExit")).Checked);
+                Assert.True(((CheckBox)TestEnv.Find(frm, "chkIsTop")).Checked);
+                Assert.True(((RadioButton)TestEnv.Find(frm, "rdbExit")).Checked);
             }
         }
 

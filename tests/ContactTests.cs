@@ -13,19 +13,14 @@ namespace VIP_Manage.Tests
 {
     public class ContactTests
     {
-        static Control Find(Form frm, string name)
-        {
-            return frm.Controls.Find(name, true)[0];
-        }
-
         static void Save(string id, string mode, int gid, string name, string mobile)
         {
             using (frmAddContact frm = new frmAddContact(int.Parse(id), mode, gid))
             {
                 frm.Show();
-                Find(frm, "txtName").Text = name;
-                Find(frm, "txtMobile").Text = mobile;
-                ((Button)Find(frm, "btnSave")).PerformClick();
+                TestEnv.Find(frm, "txtName").Text = name;
+                TestEnv.Find(frm, "txtMobile").Text = mobile;
+                ((Button)TestEnv.Find(frm, "btnSave")).PerformClick();
                 Assert.Equal(DialogResult.OK, frm.DialogResult);
             }
         }
@@ -66,9 +61,9 @@ namespace VIP_Manage.Tests
             using (frmConfig frm = new frmConfig())
             {
                 frm.Show();
-                CheckedListBox clb = (CheckedListBox)Find(frm, "clbColumns");
+                CheckedListBox clb = (CheckedListBox)TestEnv.Find(frm, "clbColumns");
                 clb.SetItemChecked(clb.CheckedIndices[0], false);
-                ((Button)Find(frm, "btnOK")).PerformClick();
+                ((Button)TestEnv.Find(frm, "btnOK")).PerformClick();
             }
             Assert.Equal(before - 1, ConfigBLL.SelectVisUserConfig().Rows.Count);
         }
@@ -83,18 +78,18 @@ namespace VIP_Manage.Tests
             using (frmContactGroup frm = new frmContactGroup())
             {
                 frm.Show();
-                DataGridView dgv = (DataGridView)Find(frm, "dgvRelation");
+                DataGridView dgv = (DataGridView)TestEnv.Find(frm, "dgvRelation");
                 dgv.Rows[0].Cells[gid.ToString()].Value = true;
-                ((Button)Find(frm, "btnSave")).PerformClick();
+                ((Button)TestEnv.Find(frm, "btnSave")).PerformClick();
             }
             Assert.Equal(1, ContactBLL.SelectByGroupId(gid).Rows.Count);
             Assert.Equal(0, ContactBLL.SelectByGroupId(0).Rows.Count);
             using (frmContactGroup frm = new frmContactGroup())
             {
                 frm.Show();
-                DataGridView dgv = (DataGridView)Find(frm, "dgvRelation");
+                DataGridView dgv = (DataGridView)TestEnv.Find(frm, "dgvRelation");
                 dgv.Rows[0].Cells[gid.ToString()].Value = false;
-                ((Button)Find(frm, "btnSave")).PerformClick();
+                ((Button)TestEnv.Find(frm, "btnSave")).PerformClick();
             }
             Assert.Equal(0, ContactBLL.SelectByGroupId(gid).Rows.Count);
             Assert.Equal(id.ToString(), ContactBLL.SelectByGroupId(0).Rows[0]["CT_Id"].ToString());

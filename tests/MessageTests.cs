@@ -31,11 +31,6 @@ namespace VIP_Manage.Tests
             return ids;
         }
 
-        static Control Find(Form frm, string name)
-        {
-            return frm.Controls.Find(name, true)[0];
-        }
-
         /// <summary>
         /// Clicks a button; a dialog of type T that opens meanwhile is handed to onDialog (it closes it).
         /// Returns the text of a message box shown meanwhile (closed at once).
@@ -65,7 +60,7 @@ namespace VIP_Manage.Tests
                 }
             };
             timer.Start();
-            ((Button)Find(frm, button)).PerformClick();
+            ((Button)TestEnv.Find(frm, button)).PerformClick();
             timer.Stop();
             return shown;
         }
@@ -87,14 +82,14 @@ namespace VIP_Manage.Tests
             DAL.DBClass.ExeNonQuery("insert into Recommend_SMS (RES_Sys_Id,RES_Name,RES_Content,RES_Type) values (1,'春节','新春快乐，万事如意','节日')");
             frmSendMessage frm = new frmSendMessage(ids, "0");
             frm.Show();
-            Assert.Equal("(2)", Find(frm, "lblSum").Text);
+            Assert.Equal("(2)", TestEnv.Find(frm, "lblSum").Text);
             Click<frmRecommendedSMS>(frm, "btnfrmRecommendedSMS", dlg =>
             {
-                ListBox texts = (ListBox)Find(dlg, "lstSMS");
+                ListBox texts = (ListBox)TestEnv.Find(dlg, "lstSMS");
                 texts.SelectedIndex = texts.FindStringExact("新春快乐，万事如意");
                 Click(dlg, "btnOK");
             });
-            Assert.Equal("新春快乐，万事如意", Find(frm, "rxtMessage").Text);
+            Assert.Equal("新春快乐，万事如意", TestEnv.Find(frm, "rxtMessage").Text);
             Click(frm, "btnPreview");
             Form preview = null;
             foreach (Form f in Application.OpenForms)
@@ -177,8 +172,8 @@ namespace VIP_Manage.Tests
 
             frmMessageRecord chat = new frmMessageRecord(int.Parse(ct));
             chat.Show();
-            Assert.Contains("好的，周五见", Find(chat, "rxtContent").Text);
-            Assert.Contains("张三(13807704001)", Find(chat, "rxtContent").Text);
+            Assert.Contains("好的，周五见", TestEnv.Find(chat, "rxtContent").Text);
+            Assert.Contains("张三(13807704001)", TestEnv.Find(chat, "rxtContent").Text);
             chat.Close();
         }
 
@@ -200,13 +195,13 @@ namespace VIP_Manage.Tests
             Click<frmAddNewSendTask>(list, "btnNew", add =>
             {
                 Click<frmSelectTask>(add, "btnSelectTask", dlg => Click(dlg, "btnOK"));
-                Assert.Equal("中秋节", Find(add, "txtTask").Text);
-                Find(add, "txtStranger").Text = "13800077031";
+                Assert.Equal("中秋节", TestEnv.Find(add, "txtTask").Text);
+                TestEnv.Find(add, "txtStranger").Text = "13800077031";
                 Click(add, "btnAdd");
-                Find(add, "rxtMessage").Text = "中秋快乐";
+                TestEnv.Find(add, "rxtMessage").Text = "中秋快乐";
                 Click(add, "btnOK");
             });
-            DataGridView grid = (DataGridView)Find(list, "dgvTask");
+            DataGridView grid = (DataGridView)TestEnv.Find(list, "dgvTask");
             Assert.Equal(1, grid.Rows.Count);
             Assert.Equal("中秋节", grid.Rows[0].Cells["TAI_Name"].Value);
             Assert.StartsWith("2027-09-15", grid.Rows[0].Cells["TA_Send_Date"].Value.ToString());

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -32,6 +33,12 @@ namespace VIP_Manage.Tests
             if (!consumersStarted)
                 Task_Manage.Task_Main.Task_Manage();
             consumersStarted = true;
+        }
+
+        /// <summary>The control of that name anywhere on the form.</summary>
+        public static Control Find(Form frm, string name)
+        {
+            return frm.Controls.Find(name, true)[0];
         }
 
         /// <summary>
