@@ -1,4 +1,7 @@
+using System;
 using System.IO;
+using System.Text;
+using System.Windows.Forms;
 using BLL;
 using DAL;
 using PublicMethods;
@@ -42,6 +45,44 @@ namespace VIP_Manage.Tests
 
             Assert.Equal(0, LoginBLL.Login("login42", "wrong", false, false));
             Assert.Equal(0, LoginDAL.SelectByNameAndPwd("login42", EncryDecry.EncryptStr("wrong")).Rows.Count);
+        }
+
+        [Fact]
+        public void UsbKey_AccountReadFromKey_HidesAccountBoxAndIsTheOneToLogIn()
+        {
+            TestEnv.Init();
+            Account("43", "login43", "pw43");
+            string key = Path.Combine(TestEnv.Dir, "key.bin");
+            byte[] block = new byte[512];
+            Encoding.Default.GetBytes("login43|pw43").CopyTo(block, 0);
+            File.WriteAllBytes(key, block);
+            Environment.SetEnvironmentVariable("LIV_KEY_FILE", key);
+            // a message box (the key unreadable) is closed, so that the checks below fail instead of waiting
+            Timer timer = new Timer { Interval = 500 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        f.Close();
+                        return;
+                    }
+            };
+            timer.Start();
+            try
+            {
+                using (Login frm = new Login())
+                {
+                    frm.Show();
+                    Assert.False(TestEnv.Find(frm, "txt_code").Visible);
+                    Assert.Equal("login43", TestEnv.Find(frm, "txt_code").Text);
+                }
+            }
+            finally
+            {
+                timer.Stop();
+                Environment.SetEnvironmentVariable("LIV_KEY_FILE", null);
+            }
         }
     }
 }
