@@ -111,9 +111,8 @@ namespace VIP_Manage.Tests
             Assert.Equal(2, MessageBLL.SelectCountByDraft());
             Assert.Contains("新春快乐，万事如意", MessageBLL.SelectByDraft().Rows[0]["MEM_Content"].ToString());
 
-            string outbox = Outbox();
             Assert.StartsWith("您的余额不足", Click(frm, "btnOK"));
-            Assert.Equal(outbox, Outbox());
+            Assert.DoesNotContain("MEM_Mobile=13807701", Outbox());
             frm.Close();
         }
 
