@@ -127,6 +127,12 @@ namespace VIP_Manage.Tests
             DataTable dt = ContactBLL.SelectByGroupId(gid);
             Assert.Equal(2, dt.Rows.Count);
             Assert.Single(dt.Select("CT_Name='钱七' and CT_Moblie1='13800138005'"));
+
+            // a sheet of one row that names no field is previewed as that one data row
+            DataTable one = sheet.Clone();
+            one.Rows.Add("吴十", "13800138008");
+            OutAccess.Table2Excel(one, false, path);
+            Assert.Single(ContactBLL.SelectInputByPath(path)[1].Tables[0].Rows);
         }
 
         [Fact]

@@ -1,8 +1,11 @@
+using System;
 using System.Collections;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using BLL;
+using NPOI.HSSF.UserModel;
 using Xunit;
 
 namespace VIP_Manage.Tests
@@ -49,6 +52,37 @@ namespace VIP_Manage.Tests
                 Assert.Single(((DataTable)grid.DataSource).Rows);
                 Assert.Equal("李明0", ((DataTable)grid.DataSource).Rows[0]["CT_Name"]);
             }
+        }
+
+        /// <summary>
+        /// Mode 4's print of an event with decline and do-not-disturb phrases but no accept phrase:
+        /// the workbook on the desktop has one sheet per list, each named by its own title.
+        /// </summary>
+        [Fact]
+        public void EventWithoutAcceptPhrasePrintedWithASheetPerList()
+        {
+            TestEnv.Init();
+            TestEnv.SignIn("13900007002", "mng002");
+            Hashtable hs = new Hashtable();
+            hs["MER_Name"] = "年会打印";
+            hs["MER_Create_Date"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            hs["MER_NoConfirm"] = "不参加";
+            hs["MER_NoDisturb"] = "勿扰";
+            int activeId = ActiveBLL.Add(hs);
+            string desktop = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
+            Directory.CreateDirectory(desktop);
+            foreach (string f in Directory.GetFiles(desktop, "年会打印*.xls"))
+                File.Delete(f);
+
+            ActiveBLL.PrintActive(activeId);
+
+            string file = Directory.GetFiles(desktop, "年会打印*.xls").Single();
+            HSSFWorkbook book;
+            using (FileStream fs = File.OpenRead(file))
+                book = new HSSFWorkbook(fs);
+            File.Delete(file);
+            string[] names = Enumerable.Range(0, 6).Select(i => book.GetSheetAt(i).SheetName).ToArray();
+            Assert.Equal(new[] { "报告", "待发送短信列表", "未发送短信列表", "未回复短信列表", "不参加", "勿扰" }, names);
         }
     }
 }

@@ -240,7 +240,7 @@ namespace BLL
             //待发送活动信息
             string activeMessageNoSend = "未发送短信列表";//未发送短信标题
             //活动信息总数
-            int tableCount=5;
+            int tableCount=4;
 
 
 
@@ -277,7 +277,8 @@ namespace BLL
               //发送成功简讯
               if (manageConfirm != "")
             {
-                strsTitle[4] = manageConfirm + "（" + activeCountConfirm + "）";
+                strsTitle[tableCount] = manageConfirm + "（" + activeCountConfirm + "）";
+                tableCount++;
                 strBatchInfo += manageConfirm;
                 strBatchInfo += "（" + activeCountConfirm + "）";
                 strBatchInfo += "√";
@@ -302,7 +303,7 @@ namespace BLL
                 strBatchInfo += manageNoDisturb;
                 strBatchInfo += "（" + activeCountNoDisturb + "）";
                 strBatchInfo += "√";
-                arrayList.Add(GetThisDataTable(MessageBLL.GetMessageByActiveIdByTypeByKey(activeId, 3, activeCountNoDisturb)));
+                arrayList.Add(GetThisDataTable(MessageBLL.GetMessageByActiveIdByTypeByKey(activeId, 3, manageNoDisturb)));
             }
 
             // The combined title is written last, once every section has been added to it.

@@ -168,8 +168,8 @@ namespace BLL
                         }
                     }
                 }
-                //若没有相同的列则进行自动扩充
-                if (!isAdd)
+                //若没有相同的列则进行自动扩充（只有一行时它就是数据，不再猜测）
+                if (!isAdd && dt.Rows.Count > 1)
                 {
                     index = 0;
                     for (; index < dt.Columns.Count; index++)
@@ -258,6 +258,7 @@ namespace BLL
             int id = GetMaxIdforInto();//获取最大值ID
             #endregion
             int mid = 0;
+            ArrayList added = new ArrayList();//本次已接受的姓名与手机
             index = 0;
             for (; index < dataTable.Rows.Count; index++)//每行遍历
             {
@@ -273,8 +274,8 @@ namespace BLL
                     index--;
                     continue;
                 }
-                //联系人存在 
-                if (ContactDAL.IsExsit(ct_name, ct_moblie))
+                //联系人存在（库中或本文件前面的行中）
+                if (ContactDAL.IsExsit(ct_name, ct_moblie) || added.Contains(ct_name + "\t" + ct_moblie))
                 {
                     yierror++;
                     dataTable.Rows.RemoveAt(index);
@@ -291,6 +292,7 @@ namespace BLL
                 }
                 //自动更新一些列的数据 
                 inSum--;
+                added.Add(ct_name + "\t" + ct_moblie);
                 // Each accepted row after the first bumps the id. The check is against the row
                 // position, not an accepted count, so when earlier rows are rejected the first
                 // accepted row also bumps the id.

@@ -140,6 +140,7 @@ namespace PublicMethods
                 }
                 catch
                 {
+                    ExcelApp.Quit();
                     MessageBox.Show("到出Excel失败！", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
@@ -234,12 +235,16 @@ namespace PublicMethods
                 }
             }
             excel.Columns.AutoFit();
-            // When showExcel is false, the Excel process stays running hidden, holding the new
-            // workbook.
+            // When showExcel is false, the new workbook is closed unsaved and Excel quits, as
+            // Table2ExcelPrint does after printing.
             if (showExcel)
                 excel.Visible = true;
             else
+            {
                 excel.Visible = false;
+                excel.ActiveWorkbook.Close(0, Type.Missing, Type.Missing);
+                excel.Quit();
+            }
         }
 
         /// <summary>
@@ -272,10 +277,17 @@ namespace PublicMethods
             }
             excel.Columns.AutoFit();
             // This prints to the default printer, then closes the workbook without saving
-            // (SaveChanges = 0) and quits Excel. Nothing is left on screen.
-            excel.ActiveWorkbook.PrintOut();
-            excel.ActiveWorkbook.Close(0, Type.Missing, Type.Missing);
-            excel.Quit();
+            // (SaveChanges = 0) and quits Excel, also when printing fails. Nothing is left on
+            // screen.
+            try
+            {
+                excel.ActiveWorkbook.PrintOut();
+            }
+            finally
+            {
+                excel.ActiveWorkbook.Close(0, Type.Missing, Type.Missing);
+                excel.Quit();
+            }
         }
 
         /// <summary>
@@ -312,13 +324,14 @@ namespace PublicMethods
             excel.Columns.AutoFit();
             try
             {
-                // The file is saved in template format under the given name. Any failure is
-                // swallowed. The finally block still closes the workbooks and quits Excel, so
-                // nothing is shown either way.
+                // The file is saved in template format under the given name. A failure is passed
+                // on to the caller. The finally block still closes the workbooks and quits Excel,
+                // so nothing is shown either way.
                 ws.SaveAs(filename, Excel.XlFileFormat.xlTemplate, Type.Missing, Type.Missing, Type.Missing, Type.Missing, Excel.XlSaveAsAccessMode.xlNoChange, Type.Missing, Type.Missing, Type.Missing);
             }
             catch
             {
+                throw;
             }
             finally
             {
@@ -351,8 +364,6 @@ namespace PublicMethods
                 Excel._Workbook ExcelBook;
                 Excel._Worksheet ExcelSheet = null;
 
-                //设置对象变量 
-                ExcelApp = new Excel.ApplicationClass();
                 //新增加一个工作簿 
                 ExcelBook = ExcelApp.Workbooks.Add(true);
                 try
@@ -441,22 +452,24 @@ namespace PublicMethods
                                 }
                             }
                             #region 加隔线
-                            Excel.Range range;
-                            // In this method the borders are always drawn; showBorder is not
-                            // consulted.
-                            range = ExcelSheet.get_Range(ExcelSheet.Cells[v_rowindex, 1], ExcelSheet.Cells[dt.Rows.Count + v_rowindex, dt.Columns.Count]);
-                            range.BorderAround(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, null);
-                            if (dt.Rows.Count > 0)
+                            if (showBorder)
                             {
-                                range.Borders[Excel.XlBordersIndex.xlInsideHorizontal].ColorIndex = Excel.XlColorIndex.xlColorIndexAutomatic;
-                                range.Borders[Excel.XlBordersIndex.xlInsideHorizontal].LineStyle = Excel.XlLineStyle.xlContinuous;
-                                range.Borders[Excel.XlBordersIndex.xlInsideHorizontal].Weight = Excel.XlBorderWeight.xlThin;
-                            }
-                            if (dt.Columns.Count > 1)
-                            {
-                                range.Borders[Excel.XlBordersIndex.xlInsideVertical].ColorIndex = Excel.XlColorIndex.xlColorIndexAutomatic;
-                                range.Borders[Excel.XlBordersIndex.xlInsideVertical].LineStyle = Excel.XlLineStyle.xlContinuous;
-                                range.Borders[Excel.XlBordersIndex.xlInsideVertical].Weight = Excel.XlBorderWeight.xlThin;
+                                Excel.Range range;
+                                // Borders are drawn only when showBorder is set.
+                                range = ExcelSheet.get_Range(ExcelSheet.Cells[v_rowindex, 1], ExcelSheet.Cells[dt.Rows.Count + v_rowindex, dt.Columns.Count]);
+                                range.BorderAround(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, null);
+                                if (dt.Rows.Count > 0)
+                                {
+                                    range.Borders[Excel.XlBordersIndex.xlInsideHorizontal].ColorIndex = Excel.XlColorIndex.xlColorIndexAutomatic;
+                                    range.Borders[Excel.XlBordersIndex.xlInsideHorizontal].LineStyle = Excel.XlLineStyle.xlContinuous;
+                                    range.Borders[Excel.XlBordersIndex.xlInsideHorizontal].Weight = Excel.XlBorderWeight.xlThin;
+                                }
+                                if (dt.Columns.Count > 1)
+                                {
+                                    range.Borders[Excel.XlBordersIndex.xlInsideVertical].ColorIndex = Excel.XlColorIndex.xlColorIndexAutomatic;
+                                    range.Borders[Excel.XlBordersIndex.xlInsideVertical].LineStyle = Excel.XlLineStyle.xlContinuous;
+                                    range.Borders[Excel.XlBordersIndex.xlInsideVertical].Weight = Excel.XlBorderWeight.xlThin;
+                                }
                             }
                             #endregion
                         }
@@ -476,6 +489,7 @@ namespace PublicMethods
                 }
                 catch
                 {
+                    ExcelApp.Quit();
                     MessageBox.Show("到出Excel失败！", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
@@ -520,8 +534,6 @@ namespace PublicMethods
                 Excel._Workbook ExcelBook;
                 Excel._Worksheet ExcelSheet = null;
 
-                //设置对象变量 
-                ExcelApp = new Excel.ApplicationClass();
                 //新增加一个工作簿 
                 ExcelBook = ExcelApp.Workbooks.Add(true);
                 try
@@ -625,32 +637,38 @@ namespace PublicMethods
                                 }
                             }
                             #region 加隔线
-                            Excel.Range range;
-                            range = ExcelSheet.get_Range(ExcelSheet.Cells[v_rowindex, 1], ExcelSheet.Cells[dt.Rows.Count + v_rowindex, dt.Columns.Count]);
-                            range.BorderAround(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, null);
-                            if (dt.Rows.Count > 0)
+                            if (showBorder)
                             {
-                                range.Borders[Excel.XlBordersIndex.xlInsideHorizontal].ColorIndex = Excel.XlColorIndex.xlColorIndexAutomatic;
-                                range.Borders[Excel.XlBordersIndex.xlInsideHorizontal].LineStyle = Excel.XlLineStyle.xlContinuous;
-                                range.Borders[Excel.XlBordersIndex.xlInsideHorizontal].Weight = Excel.XlBorderWeight.xlThin;
-                            }
-                            if (dt.Columns.Count > 1)
-                            {
-                                range.Borders[Excel.XlBordersIndex.xlInsideVertical].ColorIndex = Excel.XlColorIndex.xlColorIndexAutomatic;
-                                range.Borders[Excel.XlBordersIndex.xlInsideVertical].LineStyle = Excel.XlLineStyle.xlContinuous;
-                                range.Borders[Excel.XlBordersIndex.xlInsideVertical].Weight = Excel.XlBorderWeight.xlThin;
+                                Excel.Range range;
+                                range = ExcelSheet.get_Range(ExcelSheet.Cells[v_rowindex, 1], ExcelSheet.Cells[dt.Rows.Count + v_rowindex, dt.Columns.Count]);
+                                range.BorderAround(Excel.XlLineStyle.xlContinuous, Excel.XlBorderWeight.xlThin, Excel.XlColorIndex.xlColorIndexAutomatic, null);
+                                if (dt.Rows.Count > 0)
+                                {
+                                    range.Borders[Excel.XlBordersIndex.xlInsideHorizontal].ColorIndex = Excel.XlColorIndex.xlColorIndexAutomatic;
+                                    range.Borders[Excel.XlBordersIndex.xlInsideHorizontal].LineStyle = Excel.XlLineStyle.xlContinuous;
+                                    range.Borders[Excel.XlBordersIndex.xlInsideHorizontal].Weight = Excel.XlBorderWeight.xlThin;
+                                }
+                                if (dt.Columns.Count > 1)
+                                {
+                                    range.Borders[Excel.XlBordersIndex.xlInsideVertical].ColorIndex = Excel.XlColorIndex.xlColorIndexAutomatic;
+                                    range.Borders[Excel.XlBordersIndex.xlInsideVertical].LineStyle = Excel.XlLineStyle.xlContinuous;
+                                    range.Borders[Excel.XlBordersIndex.xlInsideVertical].Weight = Excel.XlBorderWeight.xlThin;
+                                }
                             }
                             #endregion
                         }
                     }
 
-                    // A relative file name is resolved by Excel against its own current folder,
-                    // not the desktop used by the other overload.
-                    ExcelBook.Application.ActiveWorkbook.SaveAs("ssss.xls", Excel.XlFileFormat.xlExcel9795, null, null, false, false, Excel.XlSaveAsAccessMode.xlNoChange, null, null, null, null, null);
+                    // Saved on the desktop like the other overload, named by the first title line
+                    // of the first entry plus the current time to the minute.
+                    string desktop = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
+                    string filename = strH[0].ToString().Split('√')[0].ToString();
+                    ExcelBook.Application.ActiveWorkbook.SaveAs(desktop + "\\" + filename + DateTime.Now.ToString("yyyyMMddHHmm") + ".xls", Excel.XlFileFormat.xlExcel9795, null, null, false, false, Excel.XlSaveAsAccessMode.xlNoChange, null, null, null, null, null);
                     ExcelApp.Visible = true;
                 }
                 catch
                 {
+                    ExcelApp.Quit();
                     MessageBox.Show("到出Excel失败！", "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
