@@ -20,7 +20,7 @@ namespace DAL
         {
             if (DBClass.Insert(hs, "Meeting_ReCord") > 0)
             {
-                return DBClass.ExcuteIntScalar("select max(MER_Id) from Meeting_ReCord");
+                return DBClass.ExcuteIntScalar("select max(MER_Id) from Meeting_ReCord where MER_US_Id=?", UserSession.CurrentUser.id);
             }
             else
             {
@@ -109,8 +109,8 @@ namespace DAL
         public static object GetMaxMER_No()
         {
             string value = "";
-            // Takes the highest MER_No across all users and adds one; an empty table starts at 1.
-            string maxNo = DBClass.ExecuteScalar("select max(MER_No) from Meeting_ReCord");
+            // Counts the current user's campaigns and adds one, so the first one is numbered 1.
+            string maxNo = Convert.ToString(DBClass.ExcuteIntScalar("select count(*) from Meeting_ReCord where MER_US_Id=?", UserSession.CurrentUser.id));
             if (maxNo == null || maxNo == "" || maxNo.Length == 0)
             {
                 maxNo = "1";
@@ -175,8 +175,8 @@ namespace DAL
         /// <returns></returns>
         public static bool DeleteAll()
         {
-            // Moves every campaign in state 1 to state 2, for all users.
-            return DBClass.ExeNonQuery("update Meeting_ReCord set MER_Del=2 where MER_Del=1 ") > 0;
+            // Moves every campaign of the current user in state 1 to state 2.
+            return DBClass.ExeNonQuery("update Meeting_ReCord set MER_Del=2 where MER_Del=1 and MER_US_Id=?", UserSession.CurrentUser.id) > 0;
         }
 
         /// <summary>
@@ -203,13 +203,12 @@ namespace DAL
             // MEM_Id must parse as an integer, and the row must exist or Rows[0] throws.
             string sql = "select MEM_Mobile,MEM_Content,MEM_MER_Id,MEM_Send_Date,MEM_CT_Id,MEM_US_Id,MEM_Msgtype,MEM_Msgsmtype,MEM_Type,MEM_Sendstatus,MEM_Timing_Date,MEM_Send_Count,MEM_Del,MEM_Period,MEM_MER_AnswerType,MEM_Create_Date,MEM_IsDraft from Meeting_Message where MEM_Id=" + int.Parse(MEM_Id);
             DataTable dt1 = DBClass.GetDataTable(sql);
-            // Numeric fields are inserted without quotes, so MEM_Mobile has to be numeric text;
-            // the copy gets the current time as its send and create dates and drops MEM_Del,
-            // MEM_IsDraft and the old status dates.
-            sql = "INSERT INTO [Meeting_Message](MEM_Mobile,MEM_Content,MEM_MER_Id,MEM_Send_Date,MEM_US_Id,MEM_Msgtype,MEM_Msgsmtype,MEM_Type,MEM_Sendstatus,MEM_Timing_Date,MEM_Send_Count,MEM_CT_Id,MEM_Period,MEM_MER_AnswerType,MEM_Create_Date) VALUES (" + dt1.Rows[0]["MEM_Mobile"].ToString() + ",'" + dt1.Rows[0]["MEM_Content"].ToString().Replace("'", "''") + "'," + dt1.Rows[0]["MEM_MER_Id"].ToString() + ",'" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "'," + UserSession.CurrentUser.id + "," + dt1.Rows[0]["MEM_Msgtype"].ToString() + "," + dt1.Rows[0]["MEM_Msgsmtype"].ToString() + "," + dt1.Rows[0]["MEM_Type"].ToString() + "," + dt1.Rows[0]["MEM_Sendstatus"].ToString() + ",'" + dt1.Rows[0]["MEM_Timing_Date"].ToString().Replace("'", "''") + "'," + dt1.Rows[0]["MEM_Send_Count"].ToString() + "," + dt1.Rows[0]["MEM_CT_Id"].ToString() + ",'" + dt1.Rows[0]["MEM_Period"].ToString().Replace("'", "''") + "','" + dt1.Rows[0]["MEM_MER_AnswerType"].ToString().Replace("'", "''") + "','" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "')";
-            int i = DBClass.ExeNonQuery(sql);
-            // The copy is assumed to be the newest row, and that id is queued for sending.
-            int id = DBClass.ExcuteIntScalar("select max(MEM_Id) from Meeting_Message");
+            // The values are passed as parameters; the copy gets the current time as its send and
+            // create dates and drops MEM_Del, MEM_IsDraft and the old status dates.
+            sql = "INSERT INTO [Meeting_Message](MEM_Mobile,MEM_Content,MEM_MER_Id,MEM_Send_Date,MEM_US_Id,MEM_Msgtype,MEM_Msgsmtype,MEM_Type,MEM_Sendstatus,MEM_Timing_Date,MEM_Send_Count,MEM_CT_Id,MEM_Period,MEM_MER_AnswerType,MEM_Create_Date) VALUES (?,?,?,?,?,?,?,?,?,?,?,?,?,?,?)";
+            int i = DBClass.ExeNonQuery(sql, dt1.Rows[0]["MEM_Mobile"].ToString(), dt1.Rows[0]["MEM_Content"].ToString(), dt1.Rows[0]["MEM_MER_Id"], System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), UserSession.CurrentUser.id, dt1.Rows[0]["MEM_Msgtype"], dt1.Rows[0]["MEM_Msgsmtype"], dt1.Rows[0]["MEM_Type"], dt1.Rows[0]["MEM_Sendstatus"], dt1.Rows[0]["MEM_Timing_Date"].ToString(), dt1.Rows[0]["MEM_Send_Count"], dt1.Rows[0]["MEM_CT_Id"], dt1.Rows[0]["MEM_Period"].ToString(), dt1.Rows[0]["MEM_MER_AnswerType"].ToString(), System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+            // The copy is taken to be the current user's newest row, and that id is queued for sending.
+            int id = DBClass.ExcuteIntScalar("select max(MEM_Id) from Meeting_Message where MEM_US_Id=?", UserSession.CurrentUser.id);
             SysTaskDAL.Insert_ToTask("Meeting_Message", "MEM_Id", "MEM_US_Id", id);
             return i;
         }

@@ -48,8 +48,8 @@ namespace DAL
         {
             if (DBClass.Insert(hs, "Contact_Config") > 0)
             {
-                // The new id is read back as the table-wide max(CC_Id).
-                return DBClass.ExcuteIntScalar("select max(CC_Id) from Contact_Config");
+                // The new id is read back as the current user's max(CC_Id).
+                return DBClass.ExcuteIntScalar("select max(CC_Id) from Contact_Config where CC_US_Id=?", UserSession.CurrentUser.id);
             }
             else
             {

@@ -38,9 +38,9 @@ namespace DAL
             if (!IsExist(Name))
             {
                 DBClass.ExecuteNonQuery("insert into Contact_Group (COG_Name,COG_US_Id,COG_Create_Date) values ('" + SqlText(Name) + "'," + PublicMethods.UserSession.CurrentUser.id + ",'" + System.DateTime.Now.ToString() + "')");
-                // The new row is taken to be the one with the highest G_Id. COG_Id is then set
-                // equal to it, so custom groups get positive IDs.
-                int id = DBClass.ExcuteIntScalar("select max(G_Id) from Contact_Group");
+                // The new row is taken to be the current user's one with the highest G_Id. COG_Id
+                // is then set equal to it, so custom groups get positive IDs.
+                int id = DBClass.ExcuteIntScalar("select max(G_Id) from Contact_Group where COG_US_Id=?", PublicMethods.UserSession.CurrentUser.id);
                 if (id > 0)
                 {
                     DBClass.ExecuteNonQuery("update Contact_Group set COG_Id=" + id + " where G_Id=" + id + "");

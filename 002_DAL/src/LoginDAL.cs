@@ -252,7 +252,6 @@ namespace DAL
                     else
                     {
                         /* 第一次登陆  增加用户资料*/
-                        result = DAL.LoginDAL.Add(hs, da);
                         string machine = Task_Manage.Task_Process.Get_Machine_No(PublicMethods.UserSession.CurrentUser.id.ToString());
                         for (int i = 0; i < 2; i++)
                         {
@@ -265,6 +264,12 @@ namespace DAL
                                 break;
                             }
                         }
+                        // Without a machine number the login fails before the local user is made.
+                        if (machine == null)
+                        {
+                            return false;
+                        }
+                        result = DAL.LoginDAL.Add(hs, da);
                         Hashtable hsMach = new Hashtable();
                         hsMach["US_M_Id"] = machine;
                         LoginDAL.Update(hsMach, PublicMethods.UserSession.CurrentUser.id.ToString());

@@ -45,11 +45,11 @@ namespace DAL
 
         public static int Add(Hashtable hs)
         {
-            // The new row's id is read as max(MEM_Id) after the insert. It returns 0 when the
-            // insert affected no rows.
+            // The new row's id is read as the current user's max(MEM_Id) after the insert. It
+            // returns 0 when the insert affected no rows.
             if (DBClass.Insert(hs, "Meeting_Message") > 0)
             {
-                return DBClass.ExcuteIntScalar("select max(MEM_Id) from Meeting_Message");
+                return DBClass.ExcuteIntScalar("select max(MEM_Id) from Meeting_Message where MEM_US_Id=?", UserSession.CurrentUser.id);
             }
             return 0;
         }
@@ -180,11 +180,11 @@ namespace DAL
 
         public static DataTable SelectBySend(int type)
         {
-            // Same split as SelectCountBySend. Type 0 gives non-draft messages absent from
-            // Temp_Table1, while any other value gives messages present in it.
+            // Same split as SelectCountBySend. Type 0 gives non-draft outgoing messages absent
+            // from Temp_Table1, while any other value gives messages present in it.
             if (type == 0)
             {
-                string strSql = "select a.*,b.* from Meeting_Message a inner join Contact_Info b on a.MEM_CT_Id=b.CT_Id where a.MEM_IsDraft=0 and  a.MEM_US_Id=" + UserSession.CurrentUser.id + "  AND a.MEM_Id NOT IN (Select TET_number FROM Temp_Table1)";
+                string strSql = "select a.*,b.* from Meeting_Message a inner join Contact_Info b on a.MEM_CT_Id=b.CT_Id where a.MEM_IsDraft=0 and a.MEM_Type=0 and  a.MEM_US_Id=" + UserSession.CurrentUser.id + "  AND a.MEM_Id NOT IN (Select TET_number FROM Temp_Table1)";
                 return DBClass.GetDataTable(strSql);
             }
             string str2 = "select a.*,b.* from Meeting_Message a inner join Contact_Info b on a.MEM_CT_Id=b.CT_Id where  a.MEM_US_Id=" + UserSession.CurrentUser.id + "  AND a.MEM_Id IN (Select TET_number FROM Temp_Table1)";

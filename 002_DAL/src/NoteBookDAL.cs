@@ -20,9 +20,9 @@ namespace DAL
             //返回插入的ID
             if (DBClass.Insert(hs, "Note_Book") > 0)
             {
-                 // Returns the highest NOB_Id after the insert, taken to be the new row's ID.
-                 // Returns 0 when the insert affects no row.
-                 return DBClass.ExcuteIntScalar("select max(NOB_Id) from Note_Book");
+                 // Returns the current user's highest NOB_Id after the insert, taken to be the new
+                 // row's ID. Returns 0 when the insert affects no row.
+                 return DBClass.ExcuteIntScalar("select max(NOB_Id) from Note_Book where NOT_US_Id=?", PublicMethods.UserSession.CurrentUser.id);
             }
             else
                 return 0;

@@ -49,10 +49,10 @@ namespace DAL
                 // limited to that one group.
                 if (gid == "")
                 {
-                    sql="select count(1) from Contact_Info ,Contact_InfoGP_Relations WHERE CT_Del=0 and CT_US_Id=" + UserSession.CurrentUser.id + " and CGR_COG_Id>=0 AND CT_Id=CGR_CT_Id";
+                    sql="select count(1) from Contact_Info WHERE CT_Del=0 and CT_US_Id=" + UserSession.CurrentUser.id + " and CT_Id in (select CGR_CT_Id from Contact_InfoGP_Relations where CGR_US_Id=" + UserSession.CurrentUser.id + " and CGR_COG_Id>=0)";
                     if (key != null && key != "")
                     {
-                        sql = "select count(1) from Contact_Info,Contact_InfoGP_Relations where CT_Del=0 and CT_US_Id=" + UserSession.CurrentUser.id + " and (CT_Name like '%" + key + "%' or CT_Moblie1 like '%" + key + "%' or US_PinyinShort like '%" + key + "%' or US_Pinyin like '%" + key + "%')  and CGR_COG_Id>=0 AND CT_Id=CGR_CT_Id";
+                        sql = "select count(1) from Contact_Info where CT_Del=0 and CT_US_Id=" + UserSession.CurrentUser.id + " and (CT_Name like '%" + key + "%' or CT_Moblie1 like '%" + key + "%' or US_PinyinShort like '%" + key + "%' or US_Pinyin like '%" + key + "%')  and CT_Id in (select CGR_CT_Id from Contact_InfoGP_Relations where CGR_US_Id=" + UserSession.CurrentUser.id + " and CGR_COG_Id>=0)";
                     }
                 }
                 else
@@ -123,7 +123,7 @@ namespace DAL
 
                             sql = "select top " + pageSize + " * from Contact_InfoGP_Relations a, Contact_Info b ";
 
-                            sql += " where a.CGR_CT_Id=b.CT_Id AND CGR_US_Id=" + UserSession.CurrentUser.id + " and CGR_COG_Id=" + gid;
+                            sql += " where a.CGR_CT_Id=b.CT_Id AND CGR_US_Id=" + UserSession.CurrentUser.id + " and CGR_COG_Id=" + gid + " and CT_Del=0";
                             // Pages after the first use keyset paging. The inner query takes the
                             // first (currentPage - 1) * pageSize matching rows in ascending id
                             // order, and their largest CGR_CT_Id marks where this page starts. For
@@ -132,7 +132,7 @@ namespace DAL
                             // overlap or skip rows.
                             sql += " and CGR_CT_Id >(select max(CGR_CT_Id) from(";
                             sql += "select top " + (currentPage - 1) * pageSize + " * from Contact_InfoGP_Relations a ";
-                            sql += ", Contact_Info b WHERE a.CGR_CT_Id=b.CT_Id AND CGR_COG_Id=" + gid + " AND "+whereJoin+"  AND CGR_US_Id=" + UserSession.CurrentUser.id;  
+                            sql += ", Contact_Info b WHERE a.CGR_CT_Id=b.CT_Id AND CGR_COG_Id=" + gid + " AND CT_Del=0 AND "+whereJoin+"  AND CGR_US_Id=" + UserSession.CurrentUser.id;  
                             sql += " order by CGR_CT_Id asc)) AND " + whereJoin;
                             sql += " order by CT_Id asc";
                     
@@ -195,7 +195,7 @@ namespace DAL
                // VIP and "5" the trash.
                if (type == "-1")//收件箱
                {
-                   sql = "select count(1) from Meeting_Message a inner join Contact_Info b on a.MEM_CT_Id=b.CT_Id  where a.MEM_Type=1 and a.MEM_US_Id=b.CT_US_Id and  a.MEM_US_Id=" + UserSession.CurrentUser.id + " and " + whereJoin + " ";
+                   sql = "select count(1) from Meeting_Message a inner join Contact_Info b on a.MEM_CT_Id=b.CT_Id  where a.MEM_Type=1 and a.MEM_Del=false and a.MEM_US_Id=b.CT_US_Id and  a.MEM_US_Id=" + UserSession.CurrentUser.id + " and " + whereJoin + " ";
                }
                else
                {
@@ -211,7 +211,7 @@ namespace DAL
                        {
                            // Sent messages leave out ids listed in Temp_Table1, while the VIP box
                            // (type "4") counts only those ids.
-                           sql = "select count(1) from Meeting_Message a inner join Contact_Info b on a.MEM_CT_Id=b.CT_Id where a.MEM_Type=0 and a.MEM_IsDraft=0 and a.MEM_US_Id=b.CT_US_Id  and a.MEM_US_Id=" + UserSession.CurrentUser.id + "  AND a.MEM_Id NOT IN(Select TET_number FROM Temp_Table1)  and " + whereJoin + "  ";
+                           sql = "select count(1) from Meeting_Message a inner join Contact_Info b on a.MEM_CT_Id=b.CT_Id where a.MEM_Type=0 and a.MEM_IsDraft=0 and a.MEM_Del=false and a.MEM_US_Id=b.CT_US_Id  and a.MEM_US_Id=" + UserSession.CurrentUser.id + "  AND a.MEM_Id NOT IN(Select TET_number FROM Temp_Table1)  and " + whereJoin + "  ";
                        }
                        else
                        {
@@ -271,14 +271,12 @@ namespace DAL
                    }
                    else
                    {
-                       sql = " select * from (select " + header + " * from Meeting_Message where MEM_Type=0 and MEM_IsDraft=1 and MEM_Del=false and MEM_US_Id=" + UserSession.CurrentUser.id ;
+                       sql = " select * from (select " + header + " a.* from Meeting_Message a inner join Contact_Info b on a.MEM_CT_Id=b.CT_Id and a.MEM_US_Id=b.CT_US_Id where a.MEM_Type=0 and a.MEM_IsDraft=1 and a.MEM_Del=false and a.MEM_US_Id=" + UserSession.CurrentUser.id + " and " + whereJoin;
                        // Drafts are listed newest first, so paging runs downward. Rows are skipped
                        // in descending MEM_Id order, the smallest skipped MEM_Id is taken, and
                        // this page holds the next ids below it. For example, page 2 skips 25
-                       // drafts. The keyword filter is applied only after the join, outside the
-                       // inner paging, so a page can hold fewer than pageSize rows when a key is
-                       // given.
-                       sql += " and MEM_Id < (select min(MEM_Id) from (select top " + pageSize * (currentPage - 1) + " * from Meeting_Message where MEM_Type=0 and MEM_Del=false and MEM_IsDraft=1 and MEM_US_Id=" + UserSession.CurrentUser.id + " order by MEM_Id desc ))  order by MEM_Id desc) a inner join Contact_Info b on a.MEM_CT_Id=b.CT_Id and a.MEM_US_Id=b.CT_US_Id where " + whereJoin + " order by MEM_Id desc ";
+                       // drafts. The keyword filter is applied in the inner paging as on page 1.
+                       sql += " and a.MEM_Id < (select min(MEM_Id) from (select top " + pageSize * (currentPage - 1) + " a.* from Meeting_Message a inner join Contact_Info b on a.MEM_CT_Id=b.CT_Id and a.MEM_US_Id=b.CT_US_Id where a.MEM_Type=0 and a.MEM_Del=false and a.MEM_IsDraft=1 and a.MEM_US_Id=" + UserSession.CurrentUser.id + " and " + whereJoin + " order by a.MEM_Id desc ))  order by a.MEM_Id desc) a inner join Contact_Info b on a.MEM_CT_Id=b.CT_Id and a.MEM_US_Id=b.CT_US_Id where " + whereJoin + " order by MEM_Id desc ";
                    }
                }
                else
@@ -288,19 +286,19 @@ namespace DAL
                    {
                        if (currentPage == 1)
                        {
-                           sql = "select top " + pageSize + " * from Meeting_Message a inner join Contact_Info b on a.MEM_CT_Id=b.CT_Id where  a.MEM_Type=0 and a.MEM_IsDraft=0  and a.MEM_US_Id=b.CT_US_Id and a.MEM_US_Id=" + UserSession.CurrentUser.id + " and a.MEM_Id NOT IN (Select TET_number FROM Temp_Table1) and " + whereJoin + " order by MEM_Id desc ";
+                           sql = "select top " + pageSize + " * from Meeting_Message a inner join Contact_Info b on a.MEM_CT_Id=b.CT_Id where  a.MEM_Type=0 and a.MEM_IsDraft=0 and a.MEM_Del=false and a.MEM_US_Id=b.CT_US_Id and a.MEM_US_Id=" + UserSession.CurrentUser.id + " and a.MEM_Id NOT IN (Select TET_number FROM Temp_Table1) and " + whereJoin + " order by MEM_Id desc ";
                        }
                        else
                        {
                            sql = "select top " + pageSize + " * from Meeting_Message a,Contact_Info b where MEM_CT_Id=CT_Id AND MEM_Type=0 ";
-                           sql += "and MEM_Del=false and MEM_US_Id=CT_US_Id and MEM_US_Id=" + UserSession.CurrentUser.id;
+                           sql += "and MEM_IsDraft=0 and MEM_Del=false and MEM_US_Id=CT_US_Id and MEM_US_Id=" + UserSession.CurrentUser.id;
                            // Descending keyset paging. The inner query skips (currentPage - 1) *
                            // pageSize of the newest sent rows, and this page continues with MEM_Id
                            // below the smallest skipped id. Messages whose ids are listed in
                            // Temp_Table1 are left out here and shown under the VIP box instead.
                            sql += " and MEM_Id NOT IN (Select TET_number FROM Temp_Table1) and MEM_Id < (select min(MEM_Id)";
                            sql += "from (select top " + (currentPage - 1) * pageSize + "  * from Meeting_Message a,Contact_Info b where ";
-                           sql += "MEM_CT_Id=CT_Id AND MEM_Type=0 and MEM_Del=false and MEM_US_Id=CT_US_Id and MEM_US_Id=" + UserSession.CurrentUser.id;
+                           sql += "MEM_CT_Id=CT_Id AND MEM_Type=0 and MEM_IsDraft=0 and MEM_Del=false and MEM_US_Id=CT_US_Id and MEM_US_Id=" + UserSession.CurrentUser.id;
                            sql += " and  MEM_Id NOT IN(Select TET_number FROM Temp_Table1) and ";
                            sql += whereJoin + " order by MEM_Id desc )";
                            sql += ")  and" + whereJoin;
@@ -347,7 +345,7 @@ namespace DAL
                                {
 
                                    sql = "select top " + pageSize + " * from Meeting_Message a,Contact_Info b where MEM_CT_Id=CT_Id AND MEM_Type=0 ";
-                                   sql += "and MEM_Del=false and MEM_US_Id=CT_US_Id and MEM_US_Id=" + UserSession.CurrentUser.id + "and MEM_Id IN";
+                                   sql += "and MEM_Del=false and MEM_US_Id=CT_US_Id and MEM_US_Id=" + UserSession.CurrentUser.id + " and MEM_Id IN";
                                    sql += " (Select TET_number FROM Temp_Table1) and MEM_Id < (select min(MEM_Id)";
                                    sql += "from (select top " + (currentPage - 1) * pageSize + "  * from Meeting_Message a,Contact_Info b where ";
                                    sql += "MEM_CT_Id=CT_Id AND MEM_Type=0 and MEM_Del=false and MEM_US_Id=CT_US_Id and MEM_US_Id=" + UserSession.CurrentUser.id;
@@ -426,8 +424,8 @@ namespace DAL
                     whereJoin += " and (a.MEM_Content like '%" + key + "%' or b.CT_Name like '%" + key + "%' or b.CT_Moblie1 like '%" + key + "%' or b.US_PinyinShort like '%" + key + "%' or b.US_Pinyin like '%" + key + "%') ";
                 }
 
-                // The count covers drafts as well, while getChartData leaves them out.
-                sql = "select count(1) from Meeting_Message a inner join Contact_Info b on a.MEM_CT_Id=b.CT_Id where a.MEM_CT_Id=" + cid + " and a.MEM_US_Id=b.CT_US_Id and a.MEM_US_Id=" + UserSession.CurrentUser.id + " and " + whereJoin + "";
+                // Drafts are left out, as getChartData leaves them out.
+                sql = "select count(1) from Meeting_Message a inner join Contact_Info b on a.MEM_CT_Id=b.CT_Id where a.MEM_CT_Id=" + cid + " and a.MEM_IsDraft=0 and a.MEM_US_Id=b.CT_US_Id and a.MEM_US_Id=" + UserSession.CurrentUser.id + " and " + whereJoin + "";
 
                 return DBClass.ExcuteIntScalar(sql);
             }

@@ -19,8 +19,8 @@ namespace DAL
         {
             if (DBClass.Insert(hs, "Task_Info") > 0)
             {
-                // The new id is read back as the table-wide max(TAI_Id).
-                return DBClass.ExcuteIntScalar("select max(TAI_Id) from Task_Info");
+                // The new id is read back as the current user's max(TAI_Id).
+                return DBClass.ExcuteIntScalar("select max(TAI_Id) from Task_Info where TAI_US_Id=?", UserSession.CurrentUser.id);
             }
             else
             {
@@ -74,8 +74,8 @@ namespace DAL
             // time of day is ignored.
             name = (name ?? "").Replace("'", "''");
             ddate = (ddate ?? "").Replace("'", "''");
-            // Only custom holidays are checked, and this check is not limited to the current user.
-            return DBClass.ExcuteIntScalar("select count(*) from Task_Info where TAI_Name='"+name+"' and datediff(\"d\",TAI_Date,'" + ddate + "')=0 and TAI_Type='自定义节日'") >0;
+            // Only the current user's custom holidays are checked.
+            return DBClass.ExcuteIntScalar("select count(*) from Task_Info where TAI_Name='"+name+"' and datediff(\"d\",TAI_Date,'" + ddate + "')=0 and TAI_Type='自定义节日' and TAI_US_Id=?", UserSession.CurrentUser.id) >0;
         }
 
         /// <summary>
