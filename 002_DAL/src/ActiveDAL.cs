@@ -103,7 +103,7 @@ namespace DAL
         }
 
         /// <summary>
-        /// 检查所有活动中最大的活动编码
+        /// 按当前用户的活动数得出下一个活动编码
         /// </summary>
         /// <returns></returns>
         public static object GetMaxMER_No()
