@@ -1,5 +1,7 @@
 using System.Collections;
+using System.ComponentModel;
 using System.Data;
+using System.Reflection;
 using System.IO;
 using System.Windows.Forms;
 using BLL;
@@ -48,6 +50,60 @@ namespace VIP_Manage.Tests
                 frm.Controls.Find("txt_search", true)[0].Text = "lm";
                 Assert.Single(((DataTable)grid.DataSource).Rows);
                 Assert.Equal("李明0", ((DataTable)grid.DataSource).Rows[0]["CT_Name"]);
+            }
+        }
+
+        static void Menu(frmManage frm, string item)
+        {
+            ((ToolStripMenuItem)typeof(frmManage).GetField(item, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm)).PerformClick();
+        }
+
+        /// <summary>
+        /// Mode 1: the bound page sorts; a contact edited (double-click) out of the search leaves a
+        /// shorter page; edit with no row selected does nothing; a cut on 所有联系人 (no group to
+        /// move from) pasted into a group leaves the contacts where they were.
+        /// </summary>
+        [Fact]
+        public void ContactGridSortsEditsAndRefusesCutFromAllContacts()
+        {
+            TestEnv.Init();
+            TestEnv.SignIn("13900007002", "mng002");
+            int gid = GroupBLL.Add("搬家组"), target = GroupBLL.Add("新家组");
+            foreach (string name in new[] { "王芳甲", "王芳乙", "李明丙" })
+                ContactBLL.Add(new Hashtable { { "CT_Name", name }, { "CT_Moblie1", "137000020" + name.Length + ContactBLL.SelectByGroupId(gid).Rows.Count } }, gid);
+            using (frmManage frm = new frmManage(1))
+            {
+                frm.Show();
+                TreeView tree = (TreeView)TestEnv.Find(frm, "trv_Contact");
+                DataGridView grid = (DataGridView)TestEnv.Find(frm, "dgv_Contact");
+                tree.SelectedNode = tree.Nodes[0].Nodes[gid.ToString()];
+                grid.Sort(grid.Columns[0], ListSortDirection.Descending);
+                Assert.Equal(3, grid.Rows.Count);
+
+                TestEnv.Find(frm, "txt_search").Text = "wf";
+                Assert.Equal(2, grid.Rows.Count);
+                TestEnv.WhileOpen<Contact.frmAddContact>(() =>
+                    typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 1) }),
+                    dlg =>
+                    {
+                        TestEnv.Find(dlg, "txtName").Text = "李明丁";
+                        ((Button)TestEnv.Find(dlg, "btnSave")).PerformClick();
+                    });
+                Assert.Single(grid.Rows);
+                Assert.Single(ContactBLL.SelectAllLink("李明丁").Rows);
+
+                grid.ClearSelection();
+                TestEnv.WhileOpen<Contact.frmAddContact>(() => Menu(frm, "FileMenuUpdateContact"), dlg => dlg.Close());
+                Assert.True(frm.Visible);
+
+                TestEnv.Find(frm, "txt_search").Text = "";
+                tree.SelectedNode = tree.Nodes[0];
+                grid.SelectAll();
+                Menu(frm, "EidtMenuCut");
+                tree.SelectedNode = tree.Nodes[0].Nodes[target.ToString()];
+                Menu(frm, "EidtMenuPost");
+                Assert.Equal(0, ContactBLL.SelectByGroupId(target).Rows.Count);
+                Assert.Equal(3, ContactBLL.SelectByGroupId(gid).Rows.Count);
             }
         }
     }

@@ -42,6 +42,44 @@ namespace VIP_Manage.Tests
         }
 
         /// <summary>
+        /// Runs act; a visible form of type T that opens meanwhile is handed to onDialog (which
+        /// closes it), and a message box shown meanwhile is closed. Returns the message box's text.
+        /// </summary>
+        public static string WhileOpen<T>(Action act, Action<T> onDialog) where T : Form
+        {
+            string shown = null;
+            System.Collections.Generic.List<Form> done = new System.Collections.Generic.List<Form>();
+            Timer timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (done.Contains(f))
+                        continue;
+                    System.Reflection.FieldInfo text = f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    if (text != null || (onDialog != null && f is T && f.Visible))
+                    {
+                        timer.Stop();
+                        done.Add(f);
+                        if (text != null)
+                        {
+                            shown = (string)text.GetValue(f);
+                            f.Close();
+                        }
+                        else
+                            onDialog((T)f);
+                        timer.Start();
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+            try { act(); }
+            finally { timer.Stop(); }
+            return shown;
+        }
+
+        /// <summary>
         /// Puts the account in the sign-in service stand-in (US_Id = the code's digits from the
         /// eighth on) and logs in as Login does.
         /// </summary>

@@ -645,7 +645,8 @@ namespace DAL
         /// <returns></returns>
         public static DataTable SelectByIdList(string ids)
         {
-            // Each id must exist in the cache, otherwise dr[0] throws; a null cache also throws.
+            // An id missing from the cache (a contact since removed) adds no row; a null cache
+            // throws.
             DataTable dt = PublicMethods.UserSession.CurrentUser.udataSet.Tables[0];
             string[] a = ids.Split(',');
             DataTable dt1 = dt.Clone();
@@ -654,7 +655,8 @@ namespace DAL
                 for (int i = 0; i < a.Length; i++)
                 {
                     DataRow[] dr = dt.Select("CT_Id =" + a[i]);
-                    dt1.ImportRow(dr[0]);
+                    if (dr.Length > 0)
+                        dt1.ImportRow(dr[0]);
                 }
             }
             return dt1;

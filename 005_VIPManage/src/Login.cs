@@ -139,6 +139,7 @@ namespace VIP_Manage
                 {
                     MessageBox.Show("该软件已打开！");
                     this.Close();
+                    return;
                 }
             }
 
@@ -473,7 +474,9 @@ namespace VIP_Manage
                 }
             }
             catch
-            { }
+            {
+                this.Invoke(new gate(gateNow), -1);
+            }
         }
         #endregion
 

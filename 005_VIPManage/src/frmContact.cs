@@ -59,7 +59,7 @@ namespace VIP_Manage
 
 
             rightButton2.EvtAddChart += new EventHandler(tsbChat_ClickD);    //查询工具栏
-            rightButton2.EvtChartHistory += new EventHandler(MessageMenuChartInfo_Click);   //查询历史
+            rightButton2.EvtChartHistory += new EventHandler(MessageMenuChartInfo_ClickD);   //查询历史
             rightButton2.EvtSendMessage += new EventHandler(MessageMenuSend_ClickD);     //发送短信
             rightButton2.EvtUpdateContact += new EventHandler(FileMenuUpdateContact_ClickD); //编辑联系人
             rightButton2.EvtSendEmail += new EventHandler(SendEmailD);//发送Email
@@ -246,6 +246,19 @@ namespace VIP_Manage
         /// <param name="e"></param>
         private void MessageMenuChartInfo_Click(object sender, EventArgs e)
         {
+            MessageMenuChartInfo_Click(sender, e, 1);
+        }
+        /// <summary>
+        /// 查询信息
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void MessageMenuChartInfo_ClickD(object sender, EventArgs e)
+        {
+            MessageMenuChartInfo_Click(sender, e, 2);
+        }
+        private void MessageMenuChartInfo_Click(object sender, EventArgs e, int Mode)
+        {
             if (timer1.Enabled)
             {
                 if (frm != null && !frm.IsDisposed)
@@ -256,7 +269,7 @@ namespace VIP_Manage
                 timer1.Enabled = false;
             }
             this.Visible = false;
-            frmManage frmManage = new frmManage(tvwContact.SelectedNode.Name);
+            frmManage frmManage = new frmManage((Mode == 1 ? tvwContact : trvSearch).SelectedNode.Name);
             frmManage.ShowDialog();
             this.Visible = true;
 
@@ -1412,9 +1425,9 @@ namespace VIP_Manage
 
             timer2.Enabled = false;
             timer3.Enabled = false;
-            // A parentless root makes SelectedNode.Parent null here. The root is expected to have
-            // children, so the first condition short-circuits for it.
-            if (tvwContact.SelectedNode.Nodes.Count <= 0 && tvwContact.SelectedNode.Parent.Text.Split('(')[0] != "所有联系人")
+            // A parentless root makes SelectedNode.Parent null here; a root without groups has no
+            // children, so it is told apart by having no parent and gets the group menu.
+            if (tvwContact.SelectedNode.Nodes.Count <= 0 && tvwContact.SelectedNode.Parent != null && tvwContact.SelectedNode.Parent.Text.Split('(')[0] != "所有联系人")
             {
                 rightButton1.getMenuStrip("contact", "");
                 rightButton1.ToolMenu.Items[4].Enabled = false;

@@ -647,7 +647,7 @@ namespace VIP_Manage
         //编辑联系人
         private void FileMenuUpdateContact_Click(object sender, EventArgs e)
         {
-            if (dgv_Contact.Rows.Count > 0)
+            if (dgv_Contact.SelectedRows.Count > 0 && dgv_Contact.SelectedRows[0].Cells["id"].Value != null && dgv_Contact.SelectedRows[0].Cells["id"].Value.ToString() != "")
             {
 
                 // -2 means no node was selected, -1 means the root, and a value of 0 or more is a
@@ -956,11 +956,11 @@ namespace VIP_Manage
             string cname;
             DataTable dstemp1;
             // The grid that holds the contact id depends on Mode: the contact grid in mode 1, the
-            // message grid in mode 2 and the activity grid in mode 4. Without a selection, the
-            // chat panel opens empty.
+            // message grid in mode 2 and the activity grid in mode 4. Without a selection (or on a
+            // blank row), the chat panel opens empty.
             if (Mode == 1)
             {
-                if (dgv_Contact.SelectedRows.Count > 0)
+                if (dgv_Contact.SelectedRows.Count > 0 && dgv_Contact.SelectedRows[0].Cells["id"].Value != null && dgv_Contact.SelectedRows[0].Cells["id"].Value.ToString() != "")
                 {
                     cid = dgv_Contact.SelectedRows[0].Cells["id"].Value.ToString();
                     expandablePanel3.Expanded = true;

@@ -554,7 +554,8 @@ namespace VIP_Manage
                     {
                         // Stored as "3,7,". Paste later splits this string and ignores the empty
                         // last element.
-                        CopyCTId += dgv_Contact.SelectedRows[i].Cells["id"].Value.ToString()+",";
+                        if (dgv_Contact.SelectedRows[i].Cells["id"].Value != null && dgv_Contact.SelectedRows[i].Cells["id"].Value.ToString() != "")
+                            CopyCTId += dgv_Contact.SelectedRows[i].Cells["id"].Value.ToString()+",";
                     }
                 }
             }
@@ -582,7 +583,7 @@ namespace VIP_Manage
                 CopyCTId = "";
                 CutCTId = "";
                 CutGroup = "";
-                if (dgv_Contact.SelectedRows.Count > 0 && trv_Contact.SelectedNode != null && trv_Contact.SelectedNode.Name != "-1")
+                if (dgv_Contact.SelectedRows.Count > 0 && trv_Contact.SelectedNode != null && trv_Contact.SelectedNode.Name != "-1" && trv_Contact.SelectedNode.Name != "")
                 {
                     for (int i = 0; i < dgv_Contact.SelectedRows.Count; i++)
                     {
@@ -634,8 +635,7 @@ namespace VIP_Manage
                     }
                 }
                 // Cut pastes move each contact: the link to CutGroup is dropped, then a link to
-                // the target group is created. CutCTId is not cleared, so pasting again repeats
-                // the move.
+                // the target group is created. CutCTId is then cleared, so a cut moves only once.
                 if (!string.IsNullOrEmpty(CutCTId))
                 {
                     string[] CTIdArray = CutCTId.Split(',');
@@ -644,6 +644,7 @@ namespace VIP_Manage
                         BLL.RelationBLL.DelRelation(int.Parse(CTIdArray[i]), int.Parse(CutGroup));
                         BLL.RelationBLL.InRelation(int.Parse(CTIdArray[i]), int.Parse(trv_Contact.SelectedNode.Name));
                     }
+                    CutCTId = "";
                 }
 
                 int index = trv_Contact.SelectedNode.Index;

@@ -121,9 +121,9 @@ namespace VIP_Manage
                         Contact.frmAddContact frmViewContact = new Contact.frmAddContact(id, "edit", 0);
                         frmViewContact.ShowDialog();
                         bindContactInfo(txt_search.Text.Trim());
-                        // Rebinding selects row 0, so the edited row is reselected. This assumes
-                        // the rebound page still has at least currentindex + 1 rows.
-                        if (currentindex > 0)
+                        // Rebinding selects row 0, so the edited row is reselected while the
+                        // rebound page still has that row.
+                        if (currentindex > 0 && currentindex < dgv_Contact.Rows.Count)
                         {
 
                             dgv_Contact.Rows[0].Selected = false;

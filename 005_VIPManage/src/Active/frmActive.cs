@@ -261,7 +261,7 @@ namespace VIP_Manage.Active
             table["MER_Del"] = 0;//默认未删除
             table["MER_Answer"] = message;//回复短信
             table["MER_AnswerType"] = getMessageType();//答复类型
-            table["MER_Blessing"] = cmb_zhufu.Text.ToString().Trim();//祝福短信
+            table["MER_Blessing"] = ckb_zhufu.Checked ? cmb_zhufu.Text.ToString().Trim() : "";//祝福短信
             table["MER_AnswerAndBlessing"] = messageAll;
             table["MER_Confirm"] = getMune("1");//确认短信列表
             table["MER_NoConfirm"] = getMune("2");//不确认短信列表

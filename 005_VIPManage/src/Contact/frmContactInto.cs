@@ -544,8 +544,9 @@ namespace VIP_Manage.Contact
                 return null;
             }
 
-            // This loop runs from the last row down because RemoveAt shifts later rows; deleting
-            // unticked rows from the bound table in ascending order would skip rows. It changes
+            // This loop runs from the last row down because removing a row shifts later rows;
+            // deleting unticked rows in ascending order would skip rows. Each grid row's own
+            // table row is removed, as a sorted grid's order differs from the table's. It changes
             // import_dt itself, so the unticked rows are gone from the grid after this call.
             for (int i = dgvPrivate.Rows.Count - 1; i >= 0; i--)
             {
@@ -558,7 +559,7 @@ namespace VIP_Manage.Contact
                 }
                 else
                 {
-                    import_dt[1].Tables[0].Rows.RemoveAt(i);
+                    import_dt[1].Tables[0].Rows.Remove(((DataRowView)dgvPrivate.Rows[i].DataBoundItem).Row);
                 }
             }
 

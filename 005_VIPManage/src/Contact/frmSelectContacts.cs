@@ -509,9 +509,9 @@ namespace VIP_Manage.Contact
                     {
                         if (e.Node.Checked)
                         {
-                            // The search includes the trailing comma, so "1," is not matched by a
-                            // plain "1". A contact already in the list is not added again.
-                            if (this.CT_id.LastIndexOf(e.Node.Name + ",") < 0)
+                            // The search has a comma on both sides, so "1," is not matched inside
+                            // "11,". A contact already in the list is not added again.
+                            if (("," + this.CT_id).LastIndexOf("," + e.Node.Name + ",") < 0)
                             {
                                 this.CT_id = this.CT_id + e.Node.Name + ",";
                             }

@@ -189,13 +189,17 @@ namespace VIP_Manage.Message
                 // In Enter mode, Ctrl+Enter is excluded so it still inserts a line break in the
                 // multiline box.
                 if (e.KeyCode == Keys.Enter && e.Control==false)
+                {
                     btnSend_Click(this, e);
+                    e.SuppressKeyPress = true;
+                }
             }
             else if (SysConfigBLL.GetSendKey() == "Ctrl+Enter")
             {
                 if (e.Control == true && e.KeyCode == Keys.Enter)
                 {
                     btnSend_Click(this, e);
+                    e.SuppressKeyPress = true;
                 }
             }
             else if (SysConfigBLL.GetSendKey() == "Ctrl+S")

@@ -185,8 +185,12 @@ namespace VIP_Manage.Message
 
                 // Numbers added through btnAdd_Click are stored with the mobile as their name. In
                 // that case the mobile is not used as a name in the greeting; only the nickname,
-                // if any, is.
-                if (dt.Rows[0]["CT_Name"].ToString().Trim() == dt.Rows[0]["CT_Moblie1"].ToString().Trim())
+                // if any, is. Ids of contacts that no longer exist leave no row and no greeting.
+                if (dt.Rows.Count == 0)
+                {
+                    BindPerson(null, null, null);
+                }
+                else if (dt.Rows[0]["CT_Name"].ToString().Trim() == dt.Rows[0]["CT_Moblie1"].ToString().Trim())
                 {
                     BindPerson("", dt.Rows[0]["CT_Nickname"].ToString(), dt.Rows[0]["CT_Sex"].ToString());
                 }
