@@ -1,8 +1,11 @@
+using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BLL;
 using PublicMethods;
@@ -152,6 +155,84 @@ namespace VIP_Manage.Tests
             int mobile = header.IndexOf("手机1"), group = header.IndexOf("分组");
             Assert.Equal(new object[] { "孙八", "13800138006", "朋友" }, new[] { back.Rows[1][0], back.Rows[1][mobile], back.Rows[1][group] });
             Assert.Equal(new object[] { "周九", "13800138007", "朋友" }, new[] { back.Rows[2][0], back.Rows[2][mobile], back.Rows[2][group] });
+        }
+
+        static object Field(object obj, Type type, string name)
+        {
+            return type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(obj);
+        }
+
+        /// <summary>
+        /// frmContact: 查看短信记录 on a search result opens that contact's history; the root of a
+        /// user without groups gets its menu.
+        /// </summary>
+        [Fact]
+        public void ContactTreeOpensSearchResultsHistoryAndMenusARootWithoutGroups()
+        {
+            TestEnv.Init();
+            TestEnv.SignIn("13900002006", "ct006");
+            int id = ContactBLL.Add(new Hashtable { { "CT_Name", "吴十" }, { "CT_Moblie1", "13800138008" } }, GroupBLL.Add("同事"));
+            using (frmContact frm = new frmContact())
+            {
+                frm.Show();
+                TestEnv.Find(frm, "txtSearch").Text = "13800138008";
+                TreeView found = (TreeView)TestEnv.Find(frm, "trvSearch");
+                found.SelectedNode = found.Nodes[0];
+                string shown = null;
+                TestEnv.WhileOpen<frmManage>(() => ((RightButton)Field(frm, typeof(frmContact), "rightButton2")).chartHistory(null, EventArgs.Empty),
+                    history => { shown = (string)Field(history, typeof(frmManage), "CT"); history.Close(); });
+                Assert.Equal(id.ToString(), shown);
+            }
+            DAL.DBClass.ExeNonQuery("delete from Contact_Group where COG_US_Id=2006");
+            using (frmContact frm = new frmContact())
+            {
+                frm.Show();
+                TreeView tree = (TreeView)TestEnv.Find(frm, "tvwContact");
+                tree.SelectedNode = tree.Nodes[0];
+                Assert.NotNull(tree.Nodes[0].ContextMenuStrip);
+            }
+        }
+
+        /// <summary>
+        /// frmContactInto: the sheet picked in the file dialog, the grid sorted, one row unticked,
+        /// import into a group: the ticked rows, and only those, are imported.
+        /// </summary>
+        [Fact]
+        public void ImportFromSortedGridLeavesOutTheUntickedRow()
+        {
+            TestEnv.Init();
+            TestEnv.SignIn("13900002007", "ct007");
+            int gid = GroupBLL.Add("展会");
+            string path = Path.Combine(TestEnv.Dir, "SortedImport.xls");
+            File.Delete(path);
+            DataTable sheet = new DataTable();
+            sheet.Columns.Add("姓名");
+            sheet.Columns.Add("手机1");
+            sheet.Rows.Add("甲一", "13800138011");
+            sheet.Rows.Add("乙二", "13800138012");
+            sheet.Rows.Add("丙三", "13800138013");
+            OutAccess.Table2Excel(sheet, true, path);
+            using (frmContactInto frm = new frmContactInto())
+            {
+                frm.Show();
+                FileDialog open = (FileDialog)Field(frm, typeof(frmContactInto), "openFileDialog1");
+                TestEnv.WhileOpen<Form>(() => ((Button)TestEnv.Find(frm, "btnSelectFile")).PerformClick(), dlg =>
+                {
+                    ((Control)Field(open, typeof(FileDialog), "fileNameComboBox")).Text = path;
+                    ((Button)Field(open, typeof(FileDialog), "openSaveButton")).PerformClick();
+                });
+                DataGridView grid = (DataGridView)TestEnv.Find(frm, "dgvPrivate");
+                grid.Sort(grid.Columns["F2"], ListSortDirection.Descending);
+                for (int i = 0; i < grid.Rows.Count; i++)
+                    grid.Rows[i].Cells["xuanze"].Value = grid.Rows[i].Cells["F1"].Value.ToString() == "丙三" ? "False" : "True";
+                typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(TestEnv.Find(frm, "btnSave"), new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
+                ContextMenuStrip groups = (ContextMenuStrip)Field(frm, typeof(frmContactInto), "contextMenuStrip1");
+                Assert.StartsWith("成功导入2位好友", TestEnv.WhileOpen<Form>(() => groups.Items[gid.ToString()].PerformClick(), null));
+            }
+            DataTable dt = ContactBLL.SelectByGroupId(gid);
+            Assert.Equal(2, dt.Rows.Count);
+            Assert.Empty(dt.Select("CT_Name='丙三'"));
         }
     }
 }

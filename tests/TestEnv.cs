@@ -44,11 +44,14 @@ namespace VIP_Manage.Tests
         /// <summary>
         /// Runs act; a visible form of type T that opens meanwhile is handed to onDialog (which
         /// closes it), and a message box shown meanwhile is closed. Returns the message box's text.
+        /// Forms already open are left alone.
         /// </summary>
         public static string WhileOpen<T>(Action act, Action<T> onDialog) where T : Form
         {
             string shown = null;
             System.Collections.Generic.List<Form> done = new System.Collections.Generic.List<Form>();
+            foreach (Form f in Application.OpenForms)
+                done.Add(f);
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
