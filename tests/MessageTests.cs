@@ -8,6 +8,8 @@ using BLL;
 using DAL;
 using PublicMethods;
 using Task_Manage;
+using VIP_Manage.Active;
+using VIP_Manage.Contact;
 using VIP_Manage.Message;
 using VIP_Manage.Task;
 using Xunit;
@@ -161,7 +163,7 @@ namespace VIP_Manage.Tests
         }
 
         [Fact]
-        public void ReplyInInbox_AppearsInContactsChatWindow()
+        public void ReplyInInbox_AppearsInContactsChatWindow_AndEnterSendsWithoutALineBreak()
         {
             TestEnv.Init();
             string ct = SignInWithTwoContacts("13900007704").Split(',')[0];
@@ -173,6 +175,18 @@ namespace VIP_Manage.Tests
             chat.Show();
             Assert.Contains("好的，周五见", TestEnv.Find(chat, "rxtContent").Text);
             Assert.Contains("张三(13807704001)", TestEnv.Find(chat, "rxtContent").Text);
+
+            // Enter (the send key chosen) sends the typed text and types no line break
+            ((RadioButton)TestEnv.Find(chat, "rdbEnter")).PerformClick();
+            SendMsgInfo.SetPoints("7704", 10);
+            Task_Process.GetSys_Point();
+            TextBox input = (TextBox)TestEnv.Find(chat, "txtDialogue");
+            input.Text = "收到";
+            foreach (int msg in new[] { 0x100, 0x102, 0x101 }) // WM_KEYDOWN, WM_CHAR, WM_KEYUP
+                typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(input, new object[] { System.Windows.Forms.Message.Create(input.Handle, msg, (IntPtr)13, IntPtr.Zero) });
+            Assert.Equal("", input.Text);
+            Assert.Equal(9, UserSession.CurrentUser.Point);
             chat.Close();
         }
 
@@ -205,6 +219,50 @@ namespace VIP_Manage.Tests
             Assert.Equal("中秋节", grid.Rows[0].Cells["TAI_Name"].Value);
             Assert.StartsWith("2027-09-15", grid.Rows[0].Cells["TA_Send_Date"].Value.ToString());
             list.Close();
+        }
+
+        /// <summary>
+        /// The contact selector adds a ticked contact whose id ends an id already chosen (5 beside
+        /// 15); a draft whose contact was removed since opens with its text.
+        /// </summary>
+        [Fact]
+        public void Selector_AddsIdEndingAChosenOne_AndDraftOfRemovedContactOpens()
+        {
+            TestEnv.Init();
+            string id = SignInWithTwoContacts("13900007705").Split(',')[0];
+            frmSelectContacts sel = new frmSelectContacts("1" + id + ",");
+            string chosen = null;
+            sel.RC += s => chosen = s;
+            sel.Show();
+            ((TreeView)TestEnv.Find(sel, "tvwContact")).Nodes[0].Nodes.Find(id, true)[0].Checked = true;
+            Assert.Equal("1" + id + "," + id + ",", chosen);
+            sel.Close();
+
+            frmSendMessage frm = new frmSendMessage(id + ",", "0");
+            frm.Show();
+            TestEnv.Find(frm, "rxtMessage").Text = "周五开会";
+            Assert.Equal("保存成功！", Click(frm, "btnSave"));
+            frm.Close();
+            ContactBLL.Delete(int.Parse(id), 0);
+            ContactBLL.Clear();
+            frm = new frmSendMessage(MessageBLL.SelectByDraft().Rows[0]["MEM_Id"].ToString());
+            frm.Show();
+            Assert.Contains("周五开会", TestEnv.Find(frm, "rxtMessage").Text);
+            frm.Close();
+        }
+
+        /// <summary>A new interactive SMS with the blessing box left unticked stores no blessing.</summary>
+        [Fact]
+        public void ActiveAddedWithoutBlessing_StoresNone()
+        {
+            TestEnv.Init();
+            TestEnv.SignIn("13900007706", "pw");
+            frmActive frm = new frmActive("Add", "");
+            frm.Show();
+            TestEnv.Find(frm, "txt_title").Text = "年会邀请";
+            TestEnv.Find(frm, "txt_content").Text = "周六晚上年会";
+            Click(frm, "btn_Submit");
+            Assert.Equal("", DBClass.GetDataTable("select MER_Blessing from Meeting_ReCord where MER_Name=?", "年会邀请").Rows[0][0].ToString());
         }
     }
 }
