@@ -84,5 +84,36 @@ namespace VIP_Manage.Tests
                 Environment.SetEnvironmentVariable("LIV_KEY_FILE", null);
             }
         }
+
+        /// <summary>
+        /// A login call that fails with an error (the service hands out the account without its
+        /// id) hides the loading panel and says so.
+        /// </summary>
+        [Fact]
+        public void LoginCallThatThrows_HidesLoadingPanelWithAMessage()
+        {
+            TestEnv.Init();
+            Directory.CreateDirectory(Path.Combine(TestEnv.Dir, "sms_service"));
+            File.AppendAllText(Path.Combine(TestEnv.Dir, "sms_service", "accounts.txt"), "US_Code=login44\nUS_Password=pw44\n\n");
+            using (Login frm = new Login())
+            {
+                frm.Show();
+                TestEnv.Find(frm, "txt_code").Text = "login44";
+                TestEnv.Find(frm, "txt_pwd").Text = "pw44";
+                Control loading = TestEnv.Find(frm, "panel1");
+                string shown = TestEnv.WhileOpen<Form>(() =>
+                {
+                    ((Button)TestEnv.Find(frm, "btn_Login")).PerformClick();
+                    DateTime until = DateTime.Now.AddSeconds(15);
+                    while (loading.Visible && DateTime.Now < until)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(50);
+                    }
+                }, null);
+                Assert.False(loading.Visible);
+                Assert.Equal("请检查您的网络", shown);
+            }
+        }
     }
 }
