@@ -1,6 +1,7 @@
 using System.Collections;
 using System.Data;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using BLL;
 using Xunit;
@@ -48,6 +49,50 @@ namespace VIP_Manage.Tests
                 frm.Controls.Find("txt_search", true)[0].Text = "lm";
                 Assert.Single(((DataTable)grid.DataSource).Rows);
                 Assert.Equal("李明0", ((DataTable)grid.DataSource).Rows[0]["CT_Name"]);
+            }
+        }
+
+        /// <summary>
+        /// Mode 1: a greeting mail to a contact with an email, on a machine with no mail client
+        /// (none here), tells the user instead of throwing out of the menu handler.
+        /// </summary>
+        [Fact]
+        public void GreetingMailWithoutMailClientShowsMessage()
+        {
+            TestEnv.Init();
+            TestEnv.SignIn("13900007002", "mng002");
+            int gid = GroupBLL.Add("邮件组");
+            Hashtable hs = new Hashtable();
+            hs["CT_Name"] = "赵六";
+            hs["CT_Moblie1"] = "13700002001";
+            hs["CT_Email"] = "zhao@example.com";
+            ContactBLL.Add(hs, gid);
+            using (frmManage frm = new frmManage(1))
+            {
+                frm.Show();
+                TreeView tree = (TreeView)TestEnv.Find(frm, "trv_Contact");
+                tree.SelectedNode = tree.Nodes[0].Nodes[gid.ToString()];
+                ((DataGridView)TestEnv.Find(frm, "dgv_Contact")).Rows[0].Selected = true;
+                string shown = null;
+                Timer timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms)
+                    {
+                        FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                        if (text != null)
+                        {
+                            timer.Stop();
+                            shown = (string)text.GetValue(f);
+                            f.Close();
+                            return;
+                        }
+                    }
+                };
+                timer.Start();
+                ((ToolStripMenuItem)typeof(frmManage).GetField("SendEmail_2", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(frm)).PerformClick();
+                timer.Stop();
+                Assert.StartsWith("打开邮件程序失败", shown);
             }
         }
     }

@@ -103,7 +103,14 @@ namespace VIP_Manage
             if ((email ==null||email =="") == false)
             {
                 // Starts the default mail client through a mailto: URI.
-                System.Diagnostics.Process.Start("mailto:" + email);
+                try
+                {
+                    System.Diagnostics.Process.Start("mailto:" + email);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("打开邮件程序失败：" + ex.Message);
+                }
             }
             else
             {

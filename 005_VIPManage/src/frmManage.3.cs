@@ -741,7 +741,14 @@ namespace VIP_Manage
                 // Only the first selected contact is used.
                 if (email != null && email != "")
                 {
-                    System.Diagnostics.Process.Start("mailto:" + email);
+                    try
+                    {
+                        System.Diagnostics.Process.Start("mailto:" + email);
+                    }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show("打开邮件程序失败：" + ex.Message);
+                    }
                 }
                 else
                 {

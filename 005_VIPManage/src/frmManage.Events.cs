@@ -594,9 +594,9 @@ namespace VIP_Manage
         /// <summary>
         /// This opens the mail client for one contact. Type 1 builds the invitation mail from the
         /// configured template, and any other type builds a short greeting. It returns 1 when the
-        /// contact has a non-empty email, even if launching failed, and 0 when the contact is not
-        /// found or has no email. Callers add up these results to decide whether to show the "no
-        /// email" message.
+        /// contact has a non-empty email, and 0 when the contact is not found or has no email; a
+        /// failed launch is reported to the user here and still returns 1. Callers add up these
+        /// results to decide whether to show the "no email" message.
         /// </summary>
         private int sendEmail(string ctid, int type)
         {
@@ -621,20 +621,29 @@ namespace VIP_Manage
                             // registration link, which carries the encrypted mobile number of the
                             // current user, the user's name, and the contact's name.
                             content_1 = replaceContent.Replace("${UserUrl}", "http://www.contacts-signup.example/reg.html?p=" + PublicMethods.EncryDecry.EncryptStr(PublicMethods.UserSession.CurrentUser.uS_Contact_mobile)).Replace("${UserName}", PublicMethods.UserSession.CurrentUser.uS_Contact_name).Replace("${sendName}", dtContact.Rows[0]["CT_Name"].ToString());
-                            // The body goes into the mailto URI as it stands, and the default mail
-                            // client is launched to open it. Any exception from building the
-                            // content or starting the process is swallowed, but the method still
-                            // returns 1.
-                            System.Diagnostics.Process.Start("mailto:" + email + "?subject=有效管理您的人脉&body=" + content_1);
+                            // The body is escaped into the mailto URI, and the default mail
+                            // client is launched to open it. An exception from building the
+                            // content or starting the process is shown to the user.
+                            System.Diagnostics.Process.Start("mailto:" + email + "?subject=有效管理您的人脉&body=" + Uri.EscapeDataString(content_1));
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show("打开邮件程序失败：" + ex.Message);
+                        }
                     }
                     else
                     {
                         // The greeting carries only the contact's name followed by a salutation,
                         // with no subject line.
                         content_1 = dtContact.Rows[0]["CT_Name"].ToString() + "您好：";
-                        System.Diagnostics.Process.Start("mailto:" + email + "?body=" + content_1);
+                        try
+                        {
+                            System.Diagnostics.Process.Start("mailto:" + email + "?body=" + Uri.EscapeDataString(content_1));
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show("打开邮件程序失败：" + ex.Message);
+                        }
                     }
                     return 1;
                 }
