@@ -624,6 +624,7 @@ namespace VIP_Manage
             // The root has no Parent. A node whose Name is "0" is handled here too.
             if (e.Node.Parent == null || e.Node.Name == "0")//当前是根节点
             {
+                e.CancelEdit = true;
                 tvwContact.LabelEdit = false;
                 tvwContact.LabelEdit = true;
             }

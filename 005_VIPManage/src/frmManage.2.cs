@@ -47,8 +47,11 @@ namespace VIP_Manage
         /// </summary>
         private void dgvMessage_UserAddedRow(object sender, DataGridViewRowEventArgs e)
         {
-            DataRow dr = dtMessage.NewRow();
-            dtMessage.Rows.InsertAt(dr, 2);
+            if (dtMessage.Select("MEM_Id is null").Length == 0)
+            {
+                DataRow dr = dtMessage.NewRow();
+                dtMessage.Rows.InsertAt(dr, 2);
+            }
             Application.DoEvents();
             dgvMessage.DataSource = dtMessage;
         }

@@ -195,12 +195,16 @@ namespace VIP_Manage
                     }
                     if (delFlag > 0)
                     {
-                        // Mode1 rebuilds the tree, so the selection is restored by its position
-                        // under the first root rather than by node reference. This assumes the
-                        // selected node was a direct child of Nodes[0].
+                        // Mode1 rebuilds the tree and selects the root, so a group is restored by
+                        // its position under the root rather than by node reference; the root
+                        // itself stays selected.
                         int index = trv_Contact.SelectedNode.Index;
+                        bool isRoot = trv_Contact.SelectedNode.Parent == null;
                         Mode1();
-                        trv_Contact.SelectedNode = trv_Contact.Nodes[0].Nodes[index];
+                        if (!isRoot)
+                        {
+                            trv_Contact.SelectedNode = trv_Contact.Nodes[0].Nodes[index];
+                        }
                     }
                 }
             }

@@ -89,6 +89,7 @@ namespace VIP_Manage
             {
                 SolidBrush sb = new SolidBrush(this.dgv_Contact.RowHeadersDefaultCellStyle.ForeColor);
                 e.Graphics.DrawString((e.RowIndex + 1).ToString(System.Globalization.CultureInfo.CurrentUICulture), dgv_Contact.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
+                sb.Dispose();
             }
             catch { }
         }
@@ -194,6 +195,7 @@ namespace VIP_Manage
             {
                 SolidBrush sb = new SolidBrush(this.dgvMessage.RowHeadersDefaultCellStyle.ForeColor);
                 e.Graphics.DrawString((e.RowIndex + 1).ToString(System.Globalization.CultureInfo.CurrentUICulture), dgvMessage.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
+                sb.Dispose();
             }
             catch { }
         }
@@ -988,6 +990,7 @@ namespace VIP_Manage
             {
                 SolidBrush sb = new SolidBrush(this.dgvContact.RowHeadersDefaultCellStyle.ForeColor);
                 e.Graphics.DrawString((e.RowIndex + 1).ToString(System.Globalization.CultureInfo.CurrentUICulture), dgvContact.DefaultCellStyle.Font, sb, e.RowBounds.Location.X + 20, e.RowBounds.Location.Y + 4);
+                sb.Dispose();
             }
             catch { }
         }

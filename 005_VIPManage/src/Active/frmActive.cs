@@ -326,7 +326,10 @@ namespace VIP_Manage.Active
             }
             if (str2 != "")
             {
-                str3 += "，";
+                if (str3 != "")
+                {
+                    str3 += "，";
+                }
                 str3 += str2;
             }
             return str3;

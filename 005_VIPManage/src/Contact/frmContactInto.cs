@@ -164,6 +164,7 @@ namespace VIP_Manage.Contact
                 dgvPrivate.DataSource = null;
 
                 //添加一行，用作Combox
+                dgvGroup.Rows.Clear();
                 dgvGroup.Rows.Add();
 
                 DataGridViewComboBoxColumn boxCell = null;
@@ -209,8 +210,9 @@ namespace VIP_Manage.Contact
                 dgvPrivate.DataSource = import_dt[1].Tables[0];  //dt.Tables[0]:dataGridView上面显示的数据   表格
                 count = import_dt[1].Tables[0].Rows.Count;
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message);
             }
         }
 

@@ -399,6 +399,8 @@ namespace VIP_Manage.Contact
                         trnGroupContact.Text = dt.Rows[i]["CT_Name"].ToString() + "(" + dt.Rows[i]["CT_Moblie1"].ToString() + ")";
                         trnGroupContact.Name = ContactId.ToString();
                         trnGroupContact.ForeColor = Color.Black;
+                        // A contact already in the chosen list is shown ticked.
+                        trnGroupContact.Checked = System.Array.IndexOf(this.CT_id.Split(','), trnGroupContact.Name) > -1;
                         this.trvSearch.Nodes.Add(trnGroupContact);
                     }
                     else

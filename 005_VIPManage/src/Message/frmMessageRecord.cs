@@ -125,6 +125,7 @@ namespace VIP_Manage.Message
                     }
                     rxtContent.Focus();
                     Application.DoEvents(); 
+                    txtDialogue.Focus();
                 }
             }
         }

@@ -792,6 +792,7 @@ namespace VIP_Manage.Message
             frmRecommendedSMS recommendedSMS = new frmRecommendedSMS();
             recommendedSMS.RC += new frmRecommendedSMS.ReturnContent(ChangeContent);
             recommendedSMS.ShowDialog();
+            recommendedSMS.Dispose();
         }
         void ChangeContent(string content)
         {

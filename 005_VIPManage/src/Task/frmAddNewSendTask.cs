@@ -185,7 +185,6 @@ namespace VIP_Manage.Task
                 lblStranger.Visible = false;
             }
             txtStranger.Text = "";
-            rxtNameAndMobile.Text += newContact + "-" + newContact + ",";
 
             Hashtable HashContact = new Hashtable();
             HashContact["CT_Name"] = newContact;
@@ -193,6 +192,7 @@ namespace VIP_Manage.Task
             int returnCount = BLL.ContactBLL.Add(HashContact);
             if (returnCount != 0)
             {
+                rxtNameAndMobile.Text += newContact + "-" + newContact + ",";
                 if (CT_id == "0,")
                 {
                     // The "0," marker is dropped before the first new id is appended, so CT_id
@@ -200,9 +200,10 @@ namespace VIP_Manage.Task
                     CT_id = CT_id.Substring(2, CT_id.Length - 2);
                     BindPerson(newContact, null, null);
                 }
-                // returnCount is used as the new contact's id. The row is only counted when Add
-                // returns non-zero, yet the text above is appended even if Add fails.
+                // returnCount is used as the new contact's id. The number is only listed and
+                // counted when Add returns non-zero.
                 CT_id = CT_id + returnCount + ",";
+                lblSum.Text = "(" + Convert.ToString(CT_id.Split(',').Length - 1) + ")";
             }
         }
 
@@ -372,6 +373,7 @@ namespace VIP_Manage.Task
             frmRecommendedSMS fRSMS = new frmRecommendedSMS();
             fRSMS.RC += new frmRecommendedSMS.ReturnContent(ChangeContent);
             fRSMS.ShowDialog();
+            fRSMS.Dispose();
         }
 
         private void ChangeContent(string content)
