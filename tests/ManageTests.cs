@@ -140,5 +140,26 @@ namespace VIP_Manage.Tests
                 Assert.Equal(3, ContactBLL.SelectByGroupId(gid).Rows.Count);
             }
         }
+
+        /// <summary>
+        /// Mode 1: a greeting mail to a contact with an email, on a machine with no mail client
+        /// (none here), tells the user instead of throwing out of the menu handler.
+        /// </summary>
+        [Fact]
+        public void GreetingMailWithoutMailClientShowsMessage()
+        {
+            TestEnv.Init();
+            TestEnv.SignIn("13900007004", "mng004");
+            int gid = GroupBLL.Add("邮件组");
+            ContactBLL.Add(new Hashtable { { "CT_Name", "赵六" }, { "CT_Moblie1", "13700002001" }, { "CT_Email", "zhao@example.com" } }, gid);
+            using (frmManage frm = new frmManage(1))
+            {
+                frm.Show();
+                TreeView tree = (TreeView)TestEnv.Find(frm, "trv_Contact");
+                tree.SelectedNode = tree.Nodes[0].Nodes[gid.ToString()];
+                ((DataGridView)TestEnv.Find(frm, "dgv_Contact")).Rows[0].Selected = true;
+                Assert.StartsWith("打开邮件程序失败", TestEnv.WhileOpen<Form>(() => Menu(frm, "SendEmail_2"), null));
+            }
+        }
     }
 }

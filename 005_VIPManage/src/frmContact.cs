@@ -103,7 +103,14 @@ namespace VIP_Manage
             if ((email ==null||email =="") == false)
             {
                 // Starts the default mail client through a mailto: URI.
-                System.Diagnostics.Process.Start("mailto:" + email);
+                try
+                {
+                    System.Diagnostics.Process.Start("mailto:" + email);
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show("打开邮件程序失败：" + ex.Message);
+                }
             }
             else
             {
@@ -630,6 +637,7 @@ namespace VIP_Manage
             // The root has no Parent. A node whose Name is "0" is handled here too.
             if (e.Node.Parent == null || e.Node.Name == "0")//当前是根节点
             {
+                e.CancelEdit = true;
                 tvwContact.LabelEdit = false;
                 tvwContact.LabelEdit = true;
             }
