@@ -83,5 +83,27 @@ namespace VIP_Manage.Tests
             Assert.True(TaskInfoDAL.IsExist("结婚纪念日", "2026-05-01 18:30:00"));
             Assert.False(TaskInfoDAL.IsExist("结婚纪念日", "2026-05-02"));
         }
+
+        [Fact]
+        public void FailedStatementsThrow_AndBatchUpdateWritesTheNamedTable()
+        {
+            TestEnv.Init();
+            User(9104);
+            Assert.ThrowsAny<Exception>(() => DBClass.GetDataTable("select * from Contact_Note"));
+            Assert.ThrowsAny<Exception>(() => DBClass.GetDataTable("select * from Contact_Info where CT_Id=? and CT_US_Id=?", 1));
+            Assert.ThrowsAny<Exception>(() => DBClass.GetDataset("select * from Contact_Note"));
+            Assert.ThrowsAny<Exception>(() => DBClass.ExecuteNonQuery("delete from Contact_Note"));
+            Assert.ThrowsAny<Exception>(() => DBClass.ExecuteNonQuery("insert into Note_Book (NOB_Id) values (?)", "一"));
+            Assert.ThrowsAny<Exception>(() => DBClass.ExcelToAccess("Contact_Info", "CT_Name", TestEnv.Dir + "/none.xls"));
+
+            DBClass.ExeNonQuery("insert into Note_Book (NOB_CT_Id,NOT_US_Id,NOT_Contact) values (1,9104,'旧备忘')");
+            string sql = "select * from Note_Book where NOT_US_Id=9104";
+            DataSet ds = new DataSet();
+            ds.Tables.Add(DBClass.GetDataTable(sql));
+            ds.Tables[0].TableName = "Note_Book";
+            ds.Tables[0].Rows[0]["NOT_Contact"] = "新备忘";
+            DBClass.UpdateAll(ds, sql, "Note_Book");
+            Assert.Equal("新备忘", DBClass.ExecuteScalar("select NOT_Contact from Note_Book where NOT_US_Id=9104"));
+        }
     }
 }

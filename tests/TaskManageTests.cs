@@ -37,6 +37,7 @@ namespace VIP_Manage.Tests
             hs["MER_AnswerType"] = "A";
             int activeId = ActiveBLL.Add(hs);
 
+            Reply(activeId + 1000, "1"); // an event not in the local table must not stop the batch
             Reply(activeId, "1");
             Task_Process.GetSMS_Answer();
             DataRow dr = ActiveDAL.SelectById(activeId).Rows[0];

@@ -34,7 +34,7 @@ namespace DAL
             if (values == null) return;
             foreach (object value in values)
             {
-                cmd.Parameters.AddWithValue("?", value ?? "");
+                cmd.Parameters.AddWithValue("?", value ?? DBNull.Value);
             }
         }
 
@@ -140,7 +140,8 @@ namespace DAL
                 ada.SelectCommand = selectCommand;
                 OleDbCommandBuilder cb = new OleDbCommandBuilder(ada);
                 ada.UpdateCommand = cb.GetUpdateCommand();
-                ada.Update(ds);
+                // The table named tbName; a set filled by GetDataset has only the default "Table".
+                ada.Update(ds, ds.Tables.Contains(tbName) ? tbName : "Table");
                 ds.AcceptChanges();   //提交所有更改
             }
             catch (Exception)
@@ -253,8 +254,9 @@ namespace DAL
                 oda = new OleDbDataAdapter(AccSql, cn);
                 oda.Fill(data);
             }
-            catch
+            catch (Exception ex)
             {
+                throw new Exception(ex.Message);
             }
             finally
             {
@@ -287,8 +289,9 @@ namespace DAL
                 AddParameters(oda.SelectCommand, values);
                 oda.Fill(data);
             }
-            catch
+            catch (Exception ex)
             {
+                throw new Exception(ex.Message);
             }
             finally
             {
@@ -320,8 +323,9 @@ namespace DAL
                 oda = new OleDbDataAdapter(AccSql, cn);
                 oda.Fill(dset);
             }
-            catch
+            catch (Exception ex)
             {
+                throw new Exception(ex.Message);
             }
             finally
             {
@@ -355,8 +359,9 @@ namespace DAL
                 cmd.ExecuteNonQuery();
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                throw new Exception(ex.Message);
             }
             finally
             {
@@ -382,8 +387,9 @@ namespace DAL
                 cmd.ExecuteNonQuery();
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                throw new Exception(ex.Message);
             }
             finally
             {
@@ -458,10 +464,9 @@ namespace DAL
         /// </summary>
         public static void ExcelToAccess(string TableName, string DataFields, string ExcelFilePath)
         {
+            OleDbConnection conn = Conn;
             try
             {
-                OleDbConnection conn = Conn;
-
                 string str = "insert into [" + TableName + "] (" + DataFields + ") select " + DataFields + " from [Sheet1$] in '" + ExcelFilePath + "' 'Excel 8.0;' ";
 
                 OleDbCommand cmd = new OleDbCommand(str, conn);
@@ -470,8 +475,13 @@ namespace DAL
 
                 cmd.ExecuteNonQuery();
             }
-            catch
+            catch (Exception ex)
             {
+                throw new Exception(ex.Message);
+            }
+            finally
+            {
+                conn.Close();
             }
         }
 

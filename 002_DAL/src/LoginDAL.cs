@@ -193,19 +193,22 @@ namespace DAL
         public static void UpdateDataBase()
         {
             string str4 = "SELECT US_Type FROM User_Info";
-            DataSet data = DBClass.GetDataset(str4);
+            DataSet data = new DataSet();
+            // A database from before US_Type fails this query, and the column is added below.
+            try { data = DBClass.GetDataset(str4); } catch { }
             if (data.Tables.Count < 1)
             {
                 str4 = "ALTER TABLE User_Info ADD COLUMN US_Type INT";
                 DBClass.ExeNonQuery(str4);
             }
+            // Each statement fails on a database already changed this way; that failure is expected.
             str4 = "ALTER TABLE Contact_Info DROP CONSTRAINT CT_Id";
-            DBClass.ExecuteNonQuery(str4);
+            try { DBClass.ExecuteNonQuery(str4); } catch { }
             str4 = "ALTER   TABLE  Contact_Info  Drop   constraint   primarykey";
 
-            DBClass.ExecuteNonQuery(str4);
+            try { DBClass.ExecuteNonQuery(str4); } catch { }
             str4 = "ALTER   TABLE  Contact_Info  ADD   CONSTRAINT   PK_CID  PRIMARY   KEY  (CID)";
-            DBClass.ExecuteNonQuery(str4);
+            try { DBClass.ExecuteNonQuery(str4); } catch { }
         }
 
         public static bool ServiceLogin(String code, String p)

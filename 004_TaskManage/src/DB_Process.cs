@@ -7,8 +7,7 @@ using System.Collections;
 namespace Task_Manage
 {
     /// <summary>
-    /// Access database helper. Every call opens its own connection and closes it before returning,
-    /// except ExcuteIntScalar.
+    /// Access database helper. Every call opens its own connection and closes it before returning.
     /// </summary>
     class DB_Process
     {
@@ -214,6 +213,10 @@ namespace Task_Manage
             {
                 throw new Exception(ex.Message.ToString());
             }
+            finally
+            {
+                conn.Close();
+            }
 
             return intAffect;
         }
@@ -234,12 +237,12 @@ namespace Task_Manage
             {
                 ds = new DataSet();
                 da = new OleDbDataAdapter(AccSql, conn);
-                // Query errors are swallowed. After a failed Fill the DataSet has no tables, and
-                // Tables[0] then throws IndexOutOfRangeException instead of the database error.
                 da.Fill(ds);
             }
-            catch
-            { }
+            catch (Exception exp)
+            {
+                throw new Exception(exp.Message);
+            }
             finally
             {
                 if (conn != null)
@@ -274,8 +277,10 @@ namespace Task_Manage
                 da = new OleDbDataAdapter(AccSql, conn);
                 da.Fill(ds);
             }
-            catch
-            { }
+            catch (Exception exp)
+            {
+                throw new Exception(exp.Message);
+            }
             finally
             {
                 if (conn != null)
@@ -287,7 +292,6 @@ namespace Task_Manage
                     da.Dispose();
                 }
             }
-            // Unlike GetDataTable, a failed query returns an empty DataSet instead of throwing.
             return ds;
         }
 

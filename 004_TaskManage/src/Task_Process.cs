@@ -258,6 +258,8 @@ namespace Task_Manage
                         DataTable dtRecord = DB_Process.GetDataTable(sSql);
                         if (dtRecord.Rows.Count > 0)
                             AnswerType = dtRecord.Rows[0]["MER_AnswerType"].ToString();     
+                        else//活动不在本地表中：回复不带活动保存（ActiveId 0），不计数
+                            ActiveId = "0";
                     }
                     // When the event asks for a coded answer and the reply has no 1, 2 or 3, the
                     // reply is saved without an event (ActiveId 0), and no counter is touched.
