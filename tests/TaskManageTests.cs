@@ -68,5 +68,19 @@ namespace VIP_Manage.Tests
             Assert.Equal(2, dt.Rows.Count);
             Assert.Equal(2, DBClass.GetDataTable("select * from Task_Info where TAI_Type='系统节日' and TAI_US_Id=7 and TAI_Name in ('重阳节','腊八节')").Rows.Count);
         }
+
+        [Fact]
+        public void UploadedEvent_IsMarkedByItsId_SoTheNextSyncSkipsIt()
+        {
+            TestEnv.Init();
+            TestEnv.SignIn("13900002709", "pw");
+            Hashtable hs = new Hashtable();
+            hs["MER_Name"] = "春游";
+            hs["MER_Create_Date"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
+            int activeId = ActiveBLL.Add(hs);
+
+            Task_Process.Add_Active(ActiveDAL.SelectById(activeId));
+            Assert.Single(DBClass.GetDataTable("select * from Temp_Table2 where TET_number=? and TET_US_Id=2709", activeId).Rows);
+        }
     }
 }

@@ -98,7 +98,7 @@ namespace Task_Manage
                 if (int_CanSend !=0)
                 {
                     //往临时表写信息ID
-                    sSql = "INSERT INTO Temp_Table2 (TET_tbname,TET_number,TET_US_Id) VALUES ('Meeting_ReCord'," + dr["MER_No"].ToString() + "," + PublicMethods.UserSession.CurrentUser.id + ")";
+                    sSql = "INSERT INTO Temp_Table2 (TET_tbname,TET_number,TET_US_Id) VALUES ('Meeting_ReCord'," + dr["MER_Id"].ToString() + "," + PublicMethods.UserSession.CurrentUser.id + ")";
                     DB_Process.ExeNonQuery(sSql);
                 }
                 //睡眠
