@@ -28,6 +28,7 @@ namespace VIP_Manage.Tests
         {
             TestEnv.Init();
             UserSession.CurrentUser.id = 7;
+            UserSession.CurrentUser.M_Id = 7;
             Hashtable hs = new Hashtable();
             hs["MER_Name"] = "周五聚会";
             hs["MER_Desc"] = "周五晚上聚会";
