@@ -75,7 +75,11 @@ namespace VIP_Manage.Tests
         static string Outbox()
         {
             string path = Path.Combine(TestEnv.Dir, "sms_service", "outbox.txt");
-            return File.Exists(path) ? File.ReadAllText(path) : "";
+            if (!File.Exists(path))
+                return "";
+            // read while the upload consumers may be appending to it
+            using (StreamReader reader = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)))
+                return reader.ReadToEnd();
         }
 
         /// <summary>Two contacts, a recommended text and a preview in frmSendMessage.</summary>
@@ -188,6 +192,9 @@ namespace VIP_Manage.Tests
             Assert.Equal("", input.Text);
             Assert.Equal(9, UserSession.CurrentUser.Point);
             chat.Close();
+            // uploaded while this user is signed in, as in the program
+            TestEnv.StartConsumers();
+            WaitFor(() => DBClass.GetDataTable("select * from Temp_Table1 where TET_US_Id=7704").Rows.Count == 1);
         }
 
         [Fact]

@@ -27,8 +27,7 @@ namespace VIP_Manage.Tests
         public void EventReply1_RaisesConfirmCount_AndLaterReply2_MovesItToDecline()
         {
             TestEnv.Init();
-            UserSession.CurrentUser.id = 7;
-            UserSession.CurrentUser.M_Id = 7;
+            TestEnv.SignIn("13900002708", "pw");
             Hashtable hs = new Hashtable();
             hs["MER_Name"] = "周五聚会";
             hs["MER_Desc"] = "周五晚上聚会";
