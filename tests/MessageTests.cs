@@ -39,32 +39,7 @@ namespace VIP_Manage.Tests
         /// </summary>
         static string Click<T>(Form frm, string button, Action<T> onDialog) where T : Form
         {
-            string shown = null;
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (onDialog != null && f is T && f.Visible)
-                    {
-                        timer.Stop();
-                        onDialog((T)f);
-                        return;
-                    }
-                    FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    if (text != null)
-                    {
-                        timer.Stop();
-                        shown = (string)text.GetValue(f);
-                        f.Close();
-                        return;
-                    }
-                }
-            };
-            timer.Start();
-            ((Button)TestEnv.Find(frm, button)).PerformClick();
-            timer.Stop();
-            return shown;
+            return TestEnv.WhileOpen(() => ((Button)TestEnv.Find(frm, button)).PerformClick(), onDialog);
         }
 
         static string Click(Form frm, string button)
